@@ -6,7 +6,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using ExprAn.domain;
-using WorkingClass;
+using ExprAn.WorkingClass;
 
 #endregion
 

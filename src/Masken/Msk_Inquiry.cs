@@ -2,7 +2,7 @@ using System;
 using System.Windows.Forms;
 using System.Collections.Generic;
 using System.Collections;
-using WorkingClass;
+using ExprAn.WorkingClass;
 
 namespace ExprAn.Masken
 {
@@ -296,7 +296,7 @@ namespace ExprAn.Masken
 
         private bool SaveInquiry()
         {
-			if (cB_Pool.SelectedValue.ToString() == "0")
+			if (cB_Pool.SelectedValue.ToString() == Guid.Empty.ToString())
 			{
 				MessageBox.Show("Bitte wählen Sie einen Pool");
 				return false;
@@ -397,7 +397,7 @@ namespace ExprAn.Masken
         {
             if (cB_Pool.SelectedValue != null)
             {
-                if (cB_Pool.SelectedValue.ToString() == "0")
+                if (cB_Pool.SelectedValue.ToString() == Guid.Empty.ToString())
                 {
                     // No pool id is below zero under this filter, so the contact grid stays empty
                     // until a pool is chosen.

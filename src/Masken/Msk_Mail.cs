@@ -238,14 +238,14 @@ namespace ExprAn.Masken
                     
                     try
                     {
-                        inquiry = inquiry.HoleDataMail((int)EmailParser.Convert2Double(parm[0]));
+                        inquiry = new Inquiry().HoleDataMail((int)EmailParser.Convert2Double(parm[0]));
                         
                         if (inquiry.Id != Guid.Empty)
                         {
                             message.Inquiry = inquiry;
                         }
 
-                        supplier = supplier.HoleDataMail((int)EmailParser.Convert2Double(parm[1]));
+                        supplier = new Supplier().HoleDataMail((int)EmailParser.Convert2Double(parm[1]));
 
                         if (supplier.Id != Guid.Empty)
                         {

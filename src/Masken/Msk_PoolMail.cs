@@ -5,6 +5,7 @@ using System.IO;
 using System.Diagnostics;
 
 using ExprAn.domain;
+using ExprAn.WorkingClass;
 
 namespace ExprAn.Masken
 {

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Gtools;
 
 using System.Data.SqlClient;
 using System.Collections;
@@ -48,6 +47,9 @@ namespace ExprAn.domain
             IList drawings;
             ITransaction tx;
             ISession session;
+
+        /// <summary>TOPRINT marks a valid reply, the one that the ranking reads.</summary>
+        public enum STATUS { TOPRINT = 5 }
 
         public virtual void Dispose(){}
         public Message() { }
