@@ -241,7 +241,6 @@ namespace ExprAn.Masken
       // bS_EmailMessage
       // 
       this.bS_EmailMessage.DataSource = typeof(EmailMessage);
-      this.bS_EmailMessage.Sort = "maildate DESC";
       // 
       // idDataGridViewTextBoxColumn
       // 
@@ -341,6 +340,7 @@ namespace ExprAn.Masken
       {
         IList<EmailMessage> emails = EmailMessage.GetGenericList(inqId);
         bS_EmailMessage.DataSource = CollectionHelper.ConvertTo<EmailMessage>(emails);
+        bS_EmailMessage.Sort = "MailDate DESC";
       }
     }
 

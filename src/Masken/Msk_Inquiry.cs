@@ -159,6 +159,7 @@ namespace ExprAn.Masken
             }
            
             bS_Pool.DataSource = pools.ConvertTo<ExprAn.domain.Pool>();
+            bS_Pool.Sort = "Name";
             try
             {
                 // Pools with status 10 are hidden, except the inquiry's own pool, so an existing
@@ -174,6 +175,7 @@ namespace ExprAn.Masken
 
             IList<ExprAn.domain.Contact> l_con = ExprAn.domain.Contact.GetGenericList();
             bS_Contacts.DataSource = l_con.ConvertTo<ExprAn.domain.Contact>();
+            bS_Contacts.Sort = "SupplierName";
 
             dataGridView1.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
             dataGridView1.MultiSelect = false;
@@ -1186,7 +1188,6 @@ namespace ExprAn.Masken
             // 
             this.bS_Messages.DataSource = typeof(ExprAn.domain.Message);
             this.bS_Messages.Filter = "";
-            this.bS_Messages.Sort = "Annulation Asc,Price01 ASC,Price02 ASC,Price03 ASC";
             // 
             // tabPage1
             // 
@@ -1391,7 +1392,6 @@ namespace ExprAn.Masken
             // bS_Contacts
             // 
             this.bS_Contacts.DataSource = typeof(ExprAn.domain.Contact);
-            this.bS_Contacts.Sort = "SupplierName";
             // 
             // cB_Pool
             // 
@@ -1410,7 +1410,6 @@ namespace ExprAn.Masken
             // 
             this.bS_Pool.DataSource = typeof(ExprAn.domain.Pool);
             this.bS_Pool.Filter = "";
-            this.bS_Pool.Sort = "Name";
             // 
             // tfComment
             // 

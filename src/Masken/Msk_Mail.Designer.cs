@@ -269,7 +269,6 @@ namespace ExprAn.Masken
             // 
             this.bS_Messages.DataSource = typeof(ExprAn.domain.Message);
             this.bS_Messages.Filter = "Status is null OR Status = 0 OR Status = 1 OR Status = 2";
-            this.bS_Messages.Sort = "MailDate DESC";
             // 
             // Msk_Mail
             // 

@@ -34,6 +34,7 @@ namespace ExprAn.Masken
         {
             IList<ExprAn.domain.Message> obL = ExprAn.domain.Message.GetGenericList();
             bS_Messages.DataSource = CollectionHelper.ConvertTo<ExprAn.domain.Message>(obL);
+            bS_Messages.Sort = "MailDate DESC";
         }
 
 

@@ -180,7 +180,6 @@ namespace ExprAn.Masken
             // bS_Inquiry
             // 
             this.bS_Inquiry.DataSource = typeof(ExprAn.domain.Inquiry);
-            this.bS_Inquiry.Sort = "Id_Mail DESC";
             // 
             // Start
             // 

@@ -46,6 +46,7 @@ namespace ExprAn.Masken
         {
             IList<Inquiry> inquiries = Inquiry.GetGenericList();
             bS_Inquiry.DataSource = inquiries.ConvertTo<Inquiry>();
+            bS_Inquiry.Sort = "Id_Mail DESC";
         }
 
         private Guid SelectedInquiryId()

@@ -21,7 +21,7 @@ namespace ExprAn.domain
         private string sex;
         private bool checkbox;
         private Supplier supplier;
-        private IList inquiries = new System.Collections.ArrayList();
+        private IList inquiries = new System.Collections.Generic.List<object>();
         private IList messages  = new System.Collections.ArrayList();
         
         ITransaction tx;

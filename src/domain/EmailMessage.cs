@@ -134,7 +134,7 @@ namespace ExprAn.domain
            get { 
                // Never returns null, so callers can add drawings without checking.
                if(drawings == null)
-                   drawings = new System.Collections.ArrayList();
+                   drawings = new System.Collections.Generic.List<object>();
                return drawings; }
            set { drawings = value; }
         }

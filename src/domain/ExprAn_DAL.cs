@@ -390,13 +390,13 @@ namespace ExprAn.domain
         public virtual IList Drawings 
         { 
             set { drawings = value; } 
-            // Creating an empty ArrayList on first access means callers never get null from
+            // Creating an empty list on first access means callers never get null from
             // Drawings.
             get
             {
                 if (drawings == null)
                 {
-                    drawings = new System.Collections.ArrayList();
+                    drawings = new System.Collections.Generic.List<object>();
                 }
                 return drawings;
             }

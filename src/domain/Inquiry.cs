@@ -349,7 +349,7 @@ namespace ExprAn.domain
 		public virtual IList Contacts {
 			get { 
 				if(contacts == null)
-					contacts = new System.Collections.ArrayList();
+					contacts = new System.Collections.Generic.List<object>();
 				return contacts; 
 			}
 			set { contacts = value; }
@@ -357,7 +357,7 @@ namespace ExprAn.domain
 		public virtual IList Drawings {
 			get { 
 				if(drawings == null)
-					drawings = new System.Collections.ArrayList();
+					drawings = new System.Collections.Generic.List<object>();
 				return drawings; 
 			}
 			set { drawings = value; }
@@ -365,7 +365,7 @@ namespace ExprAn.domain
 		public virtual IList Messages {
 			get { 
 				if(messages == null)
-					messages = new System.Collections.ArrayList();
+					messages = new System.Collections.Generic.List<object>();
 				return messages; 
 			}
 			set { messages = value; }

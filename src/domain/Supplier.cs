@@ -79,7 +79,7 @@ namespace ExprAn.domain
 		public virtual IList Contacts {
 			get { 
 				if(contacts == null)
-					contacts = new System.Collections.ArrayList();
+					contacts = new System.Collections.Generic.List<object>();
                 return contacts; 
 			}
 			set { contacts = value; }
@@ -87,7 +87,7 @@ namespace ExprAn.domain
 		public virtual IList Messages {
 			get { 
 				if(messages == null)
-					messages = new System.Collections.ArrayList();
+					messages = new System.Collections.Generic.List<object>();
 				return messages; 
 			}
 			set { messages = value; }
@@ -99,7 +99,7 @@ namespace ExprAn.domain
                 // An empty list is replaced too, so after this getter the field may hold a
                 // different list than the one assigned.
                 if (pools == null || pools.Count==0)
-                    pools = new System.Collections.ArrayList();
+                    pools = new System.Collections.Generic.List<object>();
                 return pools;
             }
             set

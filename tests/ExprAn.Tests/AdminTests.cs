@@ -1,0 +1,235 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using ExprAn.Masken;
+using ExprAn.WorkingClass;
+using Xunit;
+
+namespace ExprAn.Tests
+{
+    [Collection("App")]
+    public class AdminTests
+    {
+        private static string Sh(string command)
+        {
+            var p = Process.Start(new ProcessStartInfo("bash", "-c \"" + command + "\"") { RedirectStandardOutput = true, UseShellExecute = false });
+            string output = p.StandardOutput.ReadToEnd();
+            p.WaitForExit();
+            return output.Trim();
+        }
+
+        [Fact]
+        public void FreshStartCreatesTheDatabaseAndEndsWithoutLicence()
+        {
+            string home = Path.Combine(AppFixture.Home, "fresh");
+            string exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ExprAn.exe");
+            // A clean environment and a screen of its own, as a user has them.
+            string xvfb = Sh("Xvfb :77 -screen 0 1024x768x24 >/dev/null 2>&1 & echo $!");
+            Thread.Sleep(1000);
+            var info = new ProcessStartInfo("bash", "-c \"exec env -i PATH=/usr/bin:/bin DISPLAY=:77 HOME=" + home + " XDG_CONFIG_HOME=" + home + "/.config XDG_DATA_HOME=" + home + "/data MONO_IOMAP=all mono " + exe + "\"") { UseShellExecute = false };
+            using (Process program = Process.Start(info))
+            {
+                try
+                {
+                    string window = "";
+                    for (int i = 0; i < 120 && window == ""; i++, Thread.Sleep(500))
+                        window = Sh("export DISPLAY=:77; xdotool search --onlyvisible --pid " + program.Id + " --name 'ExprAn Administration' | tail -1");
+                    Assert.NotEqual("", window);
+                    Thread.Sleep(3000);
+                    Assert.True(File.Exists(Path.Combine(home, ".config", "ExprAn", "ExprAn.fdb")));
+
+                    // Abbrechen (bottom right), then Yes on "ExprAn wirklich beenden?"
+                    Sh("export DISPLAY=:77; xdotool windowraise " + window + "; eval $(xdotool getwindowgeometry --shell " + window + "); xdotool mousemove $((X+WIDTH-40)) $((Y+HEIGHT-20)) click 1");
+                    // Return answers the question with its default, Yes; pressed until the program ends.
+                    for (int i = 0; i < 10 && !program.WaitForExit(2000); i++)
+                        Sh("export DISPLAY=:77; xdotool windowfocus $(xdotool search --onlyvisible --pid " + program.Id + " --name . | tail -1); xdotool key Return");
+                    Assert.True(program.HasExited);
+                    Assert.Equal(0, program.ExitCode);
+                }
+                finally
+                {
+                    if (!program.HasExited)
+                        program.Kill();
+                    Sh("kill " + xvfb);
+                }
+            }
+            string tables = Sh("echo 'show tables;' | isql-fb -user SYSDBA " + Path.Combine(home, ".config", "ExprAn", "ExprAn.fdb"));
+            Assert.Contains("INQUIRIES", tables);
+            Assert.Contains("Message", tables);
+        }
+
+        [Fact]
+        public void AdministrationSavesEveryField()
+        {
+            Ui.Run(() =>
+            {
+                var admin = new Msk_Admin();
+                admin.Show();
+                var texts = new[] { "tB_Firma", "tB_Signatur", "tB_identName", "tB_emailAnrede", "tB_emailEndText", "tB_emailName",
+                    "tB_emailAdresse", "tB_popSrv", "tB_smtpSrv", "tB_popUsername", "tB_popPassword", "tB_smtpUsername",
+                    "tB_smtpPassword", "tB_LizenzAnzahl", "tB_LizenzKey" };
+                var saved = new[] { Properties.Settings.Default.emailAdresse, Properties.Settings.Default.popSrv };
+                foreach (string t in texts)
+                    Ui.Field<TextBoxBase>(admin, t).Text = "Wert " + t;
+                Ui.Field<CheckBox>(admin, "cB_SMTPAuth").Checked = true;
+                Ui.Field<RadioButton>(admin, "rB_AuthDiff").Checked = true;
+                Ui.Field<ComboBox>(admin, "cB_ExportFormat").SelectedIndex = 0;
+                Ui.Field<DateTimePicker>(admin, "dtp_LizenzEnd").Value = new DateTime(2030, 5, 6);
+                using (var d = new Dialogs(Dialogs.Press("No")))
+                {
+                    Dialogs.Button(admin, "btn_ok").PerformClick();
+                    Application.DoEvents();
+                }
+                Ui.ForceClose(admin);
+
+                Properties.Settings.Default.Reload();
+                var again = new Msk_Admin();
+                foreach (string t in texts)
+                    Assert.Equal("Wert " + t, Ui.Field<TextBoxBase>(again, t).Text);
+                Assert.True(Ui.Field<CheckBox>(again, "cB_SMTPAuth").Checked);
+                Assert.True(Ui.Field<RadioButton>(again, "rB_AuthDiff").Checked);
+                Assert.Equal("als Excel", Ui.Field<ComboBox>(again, "cB_ExportFormat").Text);
+                Assert.Equal(new DateTime(2030, 5, 6), Ui.Field<DateTimePicker>(again, "dtp_LizenzEnd").Value.Date);
+                Ui.ForceClose(again);
+
+                Properties.Settings.Default.SMTPAuth = false;
+                Properties.Settings.Default.emailAdresse = saved[0];
+                Properties.Settings.Default.popSrv = saved[1];
+                Properties.Settings.Default.popUsername = "exprantest";
+                Properties.Settings.Default.popPassword = "secret";
+                Properties.Settings.Default.smtpSrv = "127.0.0.1";
+                Properties.Settings.Default.LizenzEnd = DateTime.Today.AddYears(1);
+            });
+        }
+
+        [Fact]
+        public void MadeUpKeyIsWrongAndClosingAsksToEnd()
+        {
+            Ui.Run(() =>
+            {
+                var admin = new Msk_Admin();
+                admin.Show();
+                Ui.Field<TextBox>(admin, "tB_LizenzKey").Text = "ABCD-1234-EFGH-5678";
+                using (var d = new Dialogs(Dialogs.Press("OK"), Dialogs.Press("No")))
+                {
+                    Ui.Call(admin, "btn_CheckLicence_MouseClick", null, null);
+                    Assert.Contains("Der Lizenzschlüssel ist falsch", d.All);
+                    admin.Close();
+                    Assert.Contains("ExprAn wirklich beenden?", d.All);
+                }
+                Assert.True(admin.Visible);
+                Ui.ForceClose(admin);
+            });
+        }
+
+        [Fact]
+        public void LicenceRuleCountsDaysAndRejectsForeignKeys()
+        {
+            Assert.Equal(3, genKey.DateDiff(new DateTime(2026, 12, 17, 1, 0, 0), new DateTime(2026, 12, 14, 23, 0, 0)));
+            Assert.Equal(-1, genKey.DateDiff(new DateTime(2026, 12, 13), new DateTime(2026, 12, 14)));
+            var key = new genKey { CompanyName = "Firma", LicenceCount = "5", ValidUntil = DateTime.Today.ToString().Substring(0, 10), Licence = "" };
+            Assert.Equal(-999, key.checkKey());
+            key.ValidUntil = "kein Datum";
+            Assert.Equal(-999, key.checkKey());
+            Assert.False(RunExprAn.LicenceValid());
+        }
+
+        [Fact]
+        public void ConfigurationChecksPathsAndTheNextStartUsesIt()
+        {
+            string pass = File.ReadAllLines("/etc/firebird/3.0/SYSDBA.password").First(l => l.StartsWith("ISC_PASSWORD")).Split('"')[1];
+            string serverDb = Path.Combine(AppFixture.Home, "server", "leer.fdb");
+            Directory.CreateDirectory(Path.GetDirectoryName(serverDb));
+            Sh("chmod 777 " + Path.GetDirectoryName(serverDb) + " " + AppFixture.Home);
+            FirebirdSql.Data.FirebirdClient.FbConnection.CreateDatabase("DataSource=127.0.0.1;Database=" + serverDb + ";User=SYSDBA;Password=" + pass);
+            ConfigClass saved = RunExprAn.conf;
+            Ui.Run(() =>
+            {
+                var conf = new Msk_Admin(true);
+                conf.Show();
+                var type = Ui.Field<ComboBox>(conf, "cB_DatabaseType");
+                using (var d = new Dialogs(Dialogs.Press("OK"), Dialogs.Press("OK"), Dialogs.Press("No")))
+                {
+                    type.SelectedIndex = 1;
+                    Ui.Field<TextBox>(conf, "tB_conf_FilePath").Text = Path.Combine(AppFixture.Home, "kein-unc");
+                    Dialogs.Button(conf, "btn_ok").PerformClick();
+                    Application.DoEvents();
+                    Assert.Contains("Bitte geben Sie den UNC Pfad an", d.All);
+
+                    type.SelectedIndex = 2;
+                    Ui.Field<TextBox>(conf, "tB_conf_DatabaseServer").Text = "";
+                    Dialogs.Button(conf, "btn_ok").PerformClick();
+                    Application.DoEvents();
+                    Assert.Contains("Bitte geben Sie den FireBird Server an.", d.All);
+
+                    type.SelectedIndex = 1;
+                    Ui.Field<TextBox>(conf, "tB_conf_FilePath").Text = @"\\tmp\exprdaten";
+                    Dialogs.Button(conf, "btn_ok").PerformClick();
+                    Application.DoEvents();
+                }
+                Ui.ForceClose(conf);
+            });
+            Assert.True(ConfigClass.GetConfig());
+            Assert.Equal("server", RunExprAn.conf.DatabaseType);
+            Assert.Equal(@"\\tmp\exprdaten\", RunExprAn.conf.FilePath);
+            new RunExprAn().getSession();
+            Assert.True(File.Exists("/tmp/exprdaten/ExprAn.fdb"));
+
+            Ui.Run(() =>
+            {
+                var conf = new Msk_Admin(true);
+                conf.Show();
+                Assert.Equal(1, Ui.Field<ComboBox>(conf, "cB_DatabaseType").SelectedIndex);
+                Ui.Field<ComboBox>(conf, "cB_DatabaseType").SelectedIndex = 2;
+                Ui.Field<TextBox>(conf, "tB_conf_DatabaseServer").Text = "127.0.0.1";
+                Ui.Field<TextBox>(conf, "tB_conf_DatabaseName").Text = serverDb;
+                Ui.Field<TextBox>(conf, "tB_conf_DatabaseUser").Text = "SYSDBA";
+                Ui.Field<TextBox>(conf, "tB_conf_DatabasePassword").Text = pass;
+                Ui.Field<TextBox>(conf, "tB_conf_FilePath").Text = @"\\tmp\exprdaten";
+                using (var d = new Dialogs(Dialogs.Press("No")))
+                {
+                    Dialogs.Button(conf, "btn_ok").PerformClick();
+                    Application.DoEvents();
+                }
+                Ui.ForceClose(conf);
+            });
+            ConfigClass.GetConfig();
+            var server = new RunExprAn().getSession();
+            Assert.Equal(0L, Convert.ToInt64(server.CreateSQLQuery("select count(*) from INQUIRIES").UniqueResult()));
+            Assert.Contains(serverDb, server.Connection.ConnectionString);
+            RunExprAn.conf = saved;
+            ConfigClass.Serialize(saved);
+        }
+
+        [Fact]
+        public void MailSettingsTestReachesMailboxAndSendsTestMail()
+        {
+            string count = "grep -l 'ExprAn Testmail' /home/exprantest/Maildir/*/* 2>/dev/null | wc -l";
+            string before = Sh(count);
+            Ui.Run(() =>
+            {
+                var admin = new Msk_Admin();
+                admin.Show();
+                using (var d = new Dialogs(Dialogs.Press("OK"), Dialogs.Press("OK")))
+                {
+                    Ui.Call(admin, "Check_MailSetting_Click", null, EventArgs.Empty);
+                    for (int i = 0; i < 100 && d.Texts.Count < 2; i++) { Application.DoEvents(); Thread.Sleep(100); }
+                    Assert.Contains("Der Zugriff auf das Postfach ist möglich.", d.All);
+                    Assert.Contains("Die Testemail wurde erfolgreich versendet.", d.All);
+                }
+                Ui.Field<TextBox>(admin, "tB_popPassword").Text = "falsch";
+                using (var d = new Dialogs(Dialogs.Press("OK")))
+                {
+                    Ui.Call(admin, "Check_MailSetting_Click", null, EventArgs.Empty);
+                    Assert.Contains("Der Postfachzugriff brachte folgenden Fehler", d.All);
+                }
+                Ui.ForceClose(admin);
+            });
+            Thread.Sleep(2000);
+            Assert.Equal(int.Parse(before) + 1, int.Parse(Sh(count)));
+        }
+    }
+}
