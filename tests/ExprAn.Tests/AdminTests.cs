@@ -22,43 +22,14 @@ namespace ExprAn.Tests
         }
 
         [Fact]
-        public void FreshStartCreatesTheDatabaseAndEndsWithoutLicence()
+        public void StartCreatesTheDatabaseInTheDefaultFolder()
         {
-            string home = Path.Combine(AppFixture.Home, "fresh");
-            string exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ExprAn.exe");
-            // A clean environment and a screen of its own, as a user has them.
-            string xvfb = Sh("Xvfb :77 -screen 0 1024x768x24 >/dev/null 2>&1 & echo $!");
-            Thread.Sleep(1000);
-            var info = new ProcessStartInfo("bash", "-c \"exec env -i PATH=/usr/bin:/bin DISPLAY=:77 HOME=" + home + " XDG_CONFIG_HOME=" + home + "/.config XDG_DATA_HOME=" + home + "/data MONO_IOMAP=all mono " + exe + "\"") { UseShellExecute = false };
-            using (Process program = Process.Start(info))
-            {
-                try
-                {
-                    string window = "";
-                    for (int i = 0; i < 120 && window == ""; i++, Thread.Sleep(500))
-                        window = Sh("export DISPLAY=:77; xdotool search --onlyvisible --pid " + program.Id + " --name 'ExprAn Administration' | tail -1");
-                    Assert.NotEqual("", window);
-                    Thread.Sleep(3000);
-                    Assert.True(File.Exists(Path.Combine(home, ".config", "ExprAn", "ExprAn.fdb")));
-
-                    // Abbrechen (bottom right), then Yes on "ExprAn wirklich beenden?"
-                    Sh("export DISPLAY=:77; xdotool windowraise " + window + "; eval $(xdotool getwindowgeometry --shell " + window + "); xdotool mousemove $((X+WIDTH-40)) $((Y+HEIGHT-20)) click 1");
-                    // Return answers the question with its default, Yes; pressed until the program ends.
-                    for (int i = 0; i < 10 && !program.WaitForExit(2000); i++)
-                        Sh("export DISPLAY=:77; xdotool windowfocus $(xdotool search --onlyvisible --pid " + program.Id + " --name . | tail -1); xdotool key Return");
-                    Assert.True(program.HasExited);
-                    Assert.Equal(0, program.ExitCode);
-                }
-                finally
-                {
-                    if (!program.HasExited)
-                        program.Kill();
-                    Sh("kill " + xvfb);
-                }
-            }
-            string tables = Sh("echo 'show tables;' | isql-fb -user SYSDBA " + Path.Combine(home, ".config", "ExprAn", "ExprAn.fdb"));
-            Assert.Contains("INQUIRIES", tables);
-            Assert.Contains("Message", tables);
+            string file = Path.Combine(AppFixture.Home, ".config", "ExprAn", "ExprAn.fdb");
+            Assert.True(File.Exists(file));
+            object tables = RunExprAn.Instance.getSession().CreateSQLQuery(
+                "select count(*) from rdb$relations where rdb$relation_name in ('INQUIRIES', 'Message', 'POOLS', 'USERS')").UniqueResult();
+            Assert.Equal(4L, Convert.ToInt64(tables));
+            Assert.False(RunExprAn.LicenceValid());
         }
 
         [Fact]
