@@ -173,6 +173,11 @@ namespace ExprAn.Masken
                 bS_Pool.Filter = "Status <> 10";
             }
 
+            // The controls bind once the form has a BindingContext: the pool list takes its
+            // position now, and the ticks and the ranking below read the grids' rows before the
+            // form is shown.
+            BindingContext = new BindingContext();
+
             IList<ExprAn.domain.Contact> l_con = ExprAn.domain.Contact.GetGenericList();
             bS_Contacts.DataSource = l_con.ConvertTo<ExprAn.domain.Contact>();
             bS_Contacts.Sort = "SupplierName";
@@ -401,9 +406,9 @@ namespace ExprAn.Masken
             {
                 if (cB_Pool.SelectedValue.ToString() == Guid.Empty.ToString())
                 {
-                    // No pool id is below zero under this filter, so the contact grid stays empty
-                    // until a pool is chosen.
-                    bS_Contacts.Filter = "PoolId < 0";
+                    // No contact has a null pool id, so the contact grid stays empty until a pool
+                    // is chosen.
+                    bS_Contacts.Filter = "PoolId IS NULL";
                     return;
                 }
                 else

@@ -13,7 +13,7 @@ namespace ExprAn.Tests
     [Collection("App")]
     public class AdminTests
     {
-        private static string Sh(string command)
+        public static string Sh(string command)
         {
             var p = Process.Start(new ProcessStartInfo("bash", "-c \"" + command + "\"") { RedirectStandardOutput = true, UseShellExecute = false });
             string output = p.StandardOutput.ReadToEnd();

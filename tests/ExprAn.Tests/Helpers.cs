@@ -114,6 +114,7 @@ namespace ExprAn.Tests
         private readonly Queue<Action<Form>> steps;
         private readonly HashSet<Form> seen;
         public readonly List<string> Texts = new List<string>();
+        private Exception error;
 
         public Dialogs(params Action<Form>[] steps)
         {
@@ -134,7 +135,21 @@ namespace ExprAn.Tests
                 if (f.GetType().Name == "MessageBoxForm")
                     Texts.Add(MessageText(f));
                 if (steps.Count > 0)
-                    steps.Dequeue()(f);
+                    f.BeginInvoke(new Action<Form, Action<Form>>(Answer), f, steps.Dequeue());
+            }
+        }
+
+        /// <summary>
+        /// Runs outside the timer's tick, which Mono does not enter again while it runs: a step
+        /// may open the next modal window. A failing step closes its window.
+        /// </summary>
+        private void Answer(Form f, Action<Form> step)
+        {
+            try { step(f); }
+            catch (Exception ex)
+            {
+                error = error ?? ex;
+                f.Close();
             }
         }
 
@@ -191,6 +206,8 @@ namespace ExprAn.Tests
         {
             timer.Stop();
             timer.Dispose();
+            if (error != null)
+                throw new Exception("A dialog step failed", error);
         }
     }
 }
