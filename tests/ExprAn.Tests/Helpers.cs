@@ -211,3 +211,25 @@ namespace ExprAn.Tests
         }
     }
 }
+
+namespace ExprAn.Tests
+{
+    /// <summary>The mailboxes of the local mail server (.ci/mailserver.sh), read as files.</summary>
+    public static class Mailbox
+    {
+        /// <summary>The mails of this user's mailbox sent to the address, once count of them arrived.</summary>
+        public static List<MimeKit.MimeMessage> To(string user, string address, int count)
+        {
+            List<MimeKit.MimeMessage> mails = new List<MimeKit.MimeMessage>();
+            for (int i = 0; i < 100 && mails.Count < count; i++)
+            {
+                if (i > 0)
+                    Thread.Sleep(200);
+                mails = new[] { "new", "cur" }.Select(d => Path.Combine("/home", user, "Maildir", d)).Where(Directory.Exists)
+                    .SelectMany(Directory.GetFiles).Select(f => MimeKit.MimeMessage.Load(f))
+                    .Where(m => m.To.Mailboxes.Any(a => a.Address == address)).ToList();
+            }
+            return mails;
+        }
+    }
+}

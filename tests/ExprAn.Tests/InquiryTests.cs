@@ -39,7 +39,7 @@ namespace ExprAn.Tests
             return Inquiry.GetGenericList().SingleOrDefault(i => i.Description == description);
         }
 
-        private static Drawing StoredFile(string name)
+        public static Drawing StoredFile(string name)
         {
             File.WriteAllText(RunExprAn.conf.FilePath + name, "Zeichnung");
             var drawing = new Drawing { Description = name, DB_Filename = name };
@@ -238,7 +238,7 @@ namespace ExprAn.Tests
             return inq;
         }
 
-        private static string Cell(DataGridView grid, Supplier s, string column)
+        public static string Cell(DataGridView grid, Supplier s, string column)
         {
             DataGridViewRow row = grid.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells["Lieferant"].Value == s.Companyname);
             return Convert.ToString(row.Cells[column].FormattedValue);
