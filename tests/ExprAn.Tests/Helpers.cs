@@ -136,6 +136,8 @@ namespace ExprAn.Tests
                     Texts.Add(MessageText(f));
                 if (steps.Count > 0)
                     f.BeginInvoke(new Action<Form, Action<Form>>(Answer), f, steps.Dequeue());
+                else if (rule != null && f.GetType().Name == "MessageBoxForm")
+                    f.BeginInvoke(new Action<Form, Action<Form>>(Answer), f, Press(rule(Texts.Last())));
             }
         }
 
@@ -151,6 +153,14 @@ namespace ExprAn.Tests
                 error = error ?? ex;
                 f.Close();
             }
+        }
+
+        private readonly Func<string, string> rule;
+
+        /// <summary>Answers every message box with the button that the rule picks for its text.</summary>
+        public Dialogs(Func<string, string> rule) : this(new Action<Form>[0])
+        {
+            this.rule = rule;
         }
 
         public string All { get { return string.Join("\n", Texts); } }
@@ -220,6 +230,12 @@ namespace ExprAn.Tests
         /// <summary>The mails of this user's mailbox sent to the address, once count of them arrived.</summary>
         public static List<MimeKit.MimeMessage> To(string user, string address, int count)
         {
+            return Where(user, m => m.To.Mailboxes.Any(a => a.Address == address), count);
+        }
+
+        /// <summary>The mails of this user's mailbox that match, once count of them arrived.</summary>
+        public static List<MimeKit.MimeMessage> Where(string user, Func<MimeKit.MimeMessage, bool> match, int count)
+        {
             List<MimeKit.MimeMessage> mails = new List<MimeKit.MimeMessage>();
             for (int i = 0; i < 100 && mails.Count < count; i++)
             {
@@ -227,7 +243,7 @@ namespace ExprAn.Tests
                     Thread.Sleep(200);
                 mails = new[] { "new", "cur" }.Select(d => Path.Combine("/home", user, "Maildir", d)).Where(Directory.Exists)
                     .SelectMany(Directory.GetFiles).Select(f => MimeKit.MimeMessage.Load(f))
-                    .Where(m => m.To.Mailboxes.Any(a => a.Address == address)).ToList();
+                    .Where(match).ToList();
             }
             return mails;
         }

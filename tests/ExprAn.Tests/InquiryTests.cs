@@ -267,7 +267,7 @@ namespace ExprAn.Tests
                     Dialogs.Button(f, "cancelButton").PerformClick();
                 });
                 start.Close();
-                Message stored = Message.GetGenericList().Single(m => m.Inquiry.Id == inq.Id && m.Supplier.Id == a.Id);
+                Message stored = Message.GetGenericList().Single(m => m.Inquiry != null && m.Inquiry.Id == inq.Id && m.Supplier.Id == a.Id);
                 Assert.Equal(new[] { 2, 9999, 1 }, new[] { stored.Rating01, stored.Rating02, stored.Rating03 });
             });
         }
@@ -296,7 +296,7 @@ namespace ExprAn.Tests
                 Assert.Equal("Lieferant: " + a.Companyname + "|Eingabezeilen|7", shown);
                 Assert.Equal("1", Cell(grid, a, "Rating02"));
                 Assert.Equal("2", Cell(grid, b, "Rating02"));
-                Message stored = Message.GetGenericList().Single(m => m.Inquiry.Id == inq.Id && m.Supplier.Id == a.Id);
+                Message stored = Message.GetGenericList().Single(m => m.Inquiry != null && m.Inquiry.Id == inq.Id && m.Supplier.Id == a.Id);
                 Assert.Equal(4.5, stored.Price02);
                 Assert.Equal("3 Wochen", stored.Delivery);
                 form.Close();
