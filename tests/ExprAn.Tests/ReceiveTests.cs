@@ -239,6 +239,7 @@ namespace ExprAn.Tests
                 Assert.Equal(10, Stored(gone).Status);
                 Assert.Null(Row(form, gone.Id));
 
+                // The value that the grid commits for the row's checkbox.
                 DataGridViewCell box = Row(form, kept.Id).Cells[1];
                 box.Value = 0;
                 Assert.Equal(0, Stored(kept).Status);
