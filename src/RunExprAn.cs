@@ -111,6 +111,7 @@ namespace ExprAn
             // "local" and "server": an embedded database file in the data folder.
             Directory.CreateDirectory(conf.FilePath);
             cs.ServerType = FbServerType.Embedded;
+            cs.Pooling = false; // pooled embedded attachments detach at process exit and hang it
             cs.ClientLibrary = System.Environment.OSVersion.Platform == PlatformID.Unix ? "libfbclient.so.2" : "fbclient.dll";
             cs.UserID = "SYSDBA";
             cs.Database = Path.GetFullPath(conf.FilePath + "ExprAn.fdb");

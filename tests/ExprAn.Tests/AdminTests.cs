@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Reflection;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
@@ -94,6 +95,29 @@ namespace ExprAn.Tests
                 Assert.True(admin.Visible);
                 Ui.ForceClose(admin);
             });
+        }
+
+        /// <summary>
+        /// The program's own start in a child process with a fresh home: the licence mask is left
+        /// with Yes a few seconds after start, when the database client has pooled its attachments.
+        /// </summary>
+        [Fact]
+        public void LeavingTheLicenceMaskEndsTheProcess()
+        {
+            string home = Path.Combine(AppFixture.Home, "child");
+            var start = new ProcessStartInfo("mono", "\"" + new Uri(typeof(Child).Assembly.CodeBase).LocalPath + "\"") { UseShellExecute = false };
+            start.EnvironmentVariables["HOME"] = home;
+            start.EnvironmentVariables.Remove("XDG_CONFIG_HOME");
+            start.EnvironmentVariables.Remove("XDG_DATA_HOME");
+            using (Process child = Process.Start(start))
+            {
+                bool ended = child.WaitForExit(40000);
+                if (!ended)
+                    child.Kill();
+                Assert.True(ended, "the process still runs");
+                Assert.Equal(0, child.ExitCode);
+            }
+            Assert.True(File.Exists(Path.Combine(home, ".config", "ExprAn", "ExprAn.fdb")));
         }
 
         [Fact]
@@ -201,6 +225,17 @@ namespace ExprAn.Tests
             });
             Thread.Sleep(2000);
             Assert.Equal(int.Parse(before) + 1, int.Parse(Sh(count)));
+        }
+    }
+
+    /// <summary>The child process of LeavingTheLicenceMaskEndsTheProcess.</summary>
+    public static class Child
+    {
+        [STAThread]
+        public static void Main()
+        {
+            new Dialogs(f => { Thread.Sleep(4000); f.Close(); }, Dialogs.Press("Yes"));
+            typeof(RunExprAn).GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
         }
     }
 }
