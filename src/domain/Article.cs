@@ -58,8 +58,7 @@ namespace ExprAn.domain
 	public virtual int Mandant
 	{
 		get { return mandant; }
-		// The assigned value is ignored. Any set stores the current RunExprAn.ExprAn_Mandant.
-		set { mandant = RunExprAn.ExprAn_Mandant; }
+		set { mandant = value; }
 	}
 
         /// <summary>
@@ -126,13 +125,13 @@ namespace ExprAn.domain
 
 
         /// <summary>
-        /// Liefert eine Liste mit allen Pools.
+        /// Liefert eine Liste mit allen Artikeln.
         /// </summary>
-        /// <returns>List of Pool objects, or null if the query failed.</returns>
+        /// <returns>List of Article objects, or null if the query failed.</returns>
         public static IList GetList()
         {
-            // This queries all Pool entities, not Articles. On any error the exception goes to the
-            // console, an open transaction is rolled back and null is returned.
+            // On any error the exception goes to the console, an open transaction is rolled back
+            // and null is returned.
             IList ProProjBestz = null;
             ITransaction tx = null;
             try
@@ -148,8 +147,8 @@ namespace ExprAn.domain
                 // Start a transaction.
                 tx = session.BeginTransaction();
                 
-                // Get a list with all pools.
-                ProProjBestz = session.CreateCriteria(typeof(Pool)).List();
+                // Get a list with all articles.
+                ProProjBestz = session.CreateCriteria(typeof(Article)).List();
                 
                 // Commit the transaction.
                 tx.Commit();
@@ -238,7 +237,7 @@ namespace ExprAn.domain
 
                 // Reloads the row from the database only in multi-user mode, so changes by other
                 // users are seen.
-                if(refresh && RunExprAn.ExprAn_MultiUser)
+                if(refresh && RunExprAn.ExprAn_MultiUser && Artikel != null)
                     session.Refresh(Artikel);
 
 
@@ -268,12 +267,19 @@ namespace ExprAn.domain
             // Start a transaction.
             tx = session.BeginTransaction();
 
-            // Save the data with the session.
-            session.Save(this);
-            // Commit the transaction.
-            tx.Commit();
-
-            // Exceptions from Save or Commit reach the caller, because there is no catch here.
+            try
+            {
+                // Save the data with the session.
+                session.Save(this);
+                // Commit the transaction.
+                tx.Commit();
+            }
+            catch
+            {
+                // A failed save is rolled back; its exception reaches the caller.
+                tx.Rollback();
+                throw;
+            }
             return Id;
         }
    }

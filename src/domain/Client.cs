@@ -83,9 +83,7 @@ namespace ExprAn.domain
         public virtual int Mandant
         {
             get { return mandant; }
-            // The assigned value is discarded. After any assignment the field holds
-            // RunExprAn.ExprAn_Mandant, so a saved record carries the current tenant.
-            set { mandant = RunExprAn.ExprAn_Mandant; }
+            set { mandant = value; }
         }
         public virtual int VersionDate
         {
@@ -272,7 +270,7 @@ namespace ExprAn.domain
                 
                 b = crit.UniqueResult<Client>();
                 // Reload only in multi-user mode, to see changes made by other users.
-                if (refresh && RunExprAn.ExprAn_MultiUser)  session.Refresh(b);
+                if (refresh && RunExprAn.ExprAn_MultiUser && b != null)  session.Refresh(b);
                 tx.Commit();
             }
             catch (System.Exception ex)
@@ -283,14 +281,22 @@ namespace ExprAn.domain
             return b;
         }
         /// <summary>
-        /// No error handling, so a failed save or commit throws to the caller.
+        /// A failed save or commit is rolled back and throws to the caller.
         /// </summary>
         public virtual System.Guid Save()
         {
             session = RunExprAn.Instance.getSession();
             tx = session.BeginTransaction();
-            session.SaveOrUpdate(this);
-            tx.Commit();
+            try
+            {
+                session.SaveOrUpdate(this);
+                tx.Commit();
+            }
+            catch
+            {
+                tx.Rollback();
+                throw;
+            }
             return Id;
         }
     }

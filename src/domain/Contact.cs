@@ -143,15 +143,23 @@ namespace ExprAn.domain
         }
 
         /// <summary>
-        /// No error handling, so exceptions reach the caller. Returns Id after SaveOrUpdate so the
-        /// caller gets the record's identifier.
+        /// A failed save is rolled back and its exception reaches the caller. Returns Id after
+        /// SaveOrUpdate so the caller gets the record's identifier.
         /// </summary>
         public virtual Guid Save()
         {
             session = RunExprAn.Instance.getSession();
             tx = session.BeginTransaction();
-            session.SaveOrUpdate(this);
-            tx.Commit();
+            try
+            {
+                session.SaveOrUpdate(this);
+                tx.Commit();
+            }
+            catch
+            {
+                tx.Rollback();
+                throw;
+            }
             return Id;
         }
 
@@ -178,7 +186,7 @@ namespace ExprAn.domain
                 inq = crit.UniqueResult<Contact>();
                 
                 // Refresh only in multi-user mode, to reload changes made by other users.
-                if (refresh && RunExprAn.ExprAn_MultiUser)  session.Refresh(inq);
+                if (refresh && RunExprAn.ExprAn_MultiUser && inq != null)  session.Refresh(inq);
                 tx.Commit();
             }
             catch (Exception ex)
@@ -230,7 +238,8 @@ namespace ExprAn.domain
             return  GetGenericList(0);
         }
         /// <summary>
-        /// Returns null on failure, and the exception goes only to the console.
+        /// The contacts of the inquiry with this number (Id_Mail), or all of them for 0. Returns
+        /// null on failure, and the exception goes only to the console.
         /// </summary>
         public static IList<Contact> GetGenericList(int InquiryId)
         {
@@ -240,9 +249,12 @@ namespace ExprAn.domain
             {
                 ISession session = RunExprAn.Instance.getSession();
                 tx = session.BeginTransaction();
+                ICriteria crit = session.CreateCriteria(typeof(Contact));
+                if (InquiryId != 0)
+                    crit.CreateAlias("Inquiries", "b").Add(Restrictions.Eq("b.Id_Mail", InquiryId));
                 // Unlike HoleData, the tenant filter is always applied, using conf.Mandant itself.
                 // So 0 matches only rows stored with 0.
-                list = session.CreateCriteria(typeof(Contact))
+                list = crit
                        .Add(Restrictions.Eq("Mandant", RunExprAn.conf.Mandant))
                        .SetFetchMode("Permissions", FetchMode.Select).List<Contact>();
                 

@@ -95,8 +95,16 @@ namespace ExprAn.domain
             // unsaved.
             session = RunExprAn.Instance.getSession();
 		    tx = session.BeginTransaction();
-            session.SaveOrUpdate(this);
-		    tx.Commit();
+		    try
+		    {
+		        session.SaveOrUpdate(this);
+		        tx.Commit();
+		    }
+		    catch
+		    {
+		        tx.Rollback();
+		        throw;
+		    }
             // Id is read after the commit, so an identifier assigned on insert is returned.
             return this.Id;
 

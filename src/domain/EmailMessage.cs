@@ -46,9 +46,7 @@ namespace ExprAn.domain
         public virtual int Mandant
         {
             get { return mandant; }
-            // The assigned value is discarded. After any assignment the field holds
-            // RunExprAn.ExprAn_Mandant, so a saved message carries the current tenant.
-            set { mandant = RunExprAn.ExprAn_Mandant; }
+            set { mandant = value; }
         }
         public virtual Guid UserAdd
         {
@@ -196,7 +194,7 @@ namespace ExprAn.domain
                 b = crit.UniqueResult<EmailMessage>();
                 // Re-reads the row only in multi-user mode, to pick up changes made by other
                 // users.
-                if (refresh && RunExprAn.ExprAn_MultiUser)  session.Refresh(b);
+                if (refresh && RunExprAn.ExprAn_MultiUser && b != null)  session.Refresh(b);
                 tx.Commit();
             }
             catch (Exception ex)
@@ -218,6 +216,7 @@ namespace ExprAn.domain
             catch (Exception ex)
             {
                 MessageBox.Show("Error: " + typeof(Message).ToString() + "\n" + ex.Message);
+                if (tx != null) tx.Rollback();
             }
             // Id is returned even when saving failed.
             return this.Id;

@@ -60,7 +60,7 @@ namespace ExprAn.domain
         [Generator(1, Class = "guid.comb")]
         public virtual System.Guid Id { set { id = value; } get { return id; } }
         [Property(Column = "Mandant", Name = "Mandant", Lazy = false)]
-        public virtual int Mandant { set { mandant = RunExprAn.ExprAn_Mandant; } get { return mandant; } }
+        public virtual int Mandant { set { mandant = value; } get { return mandant; } }
         [ManyToOne(Name = "Inquiry", Column ="InquiryId", ClassType = typeof(ExprAn.domain.Inquiry))]
         public virtual ExprAn.domain.Inquiry Inquiry { set { inquiry = value; } get { return inquiry; } }
         [ManyToOne(Name = "Supplier", Column = "SupplierId", ClassType = typeof(ExprAn.domain.Supplier))]
@@ -502,6 +502,7 @@ namespace ExprAn.domain
                 // placeholders are built then.
                 if (inq == null)
                 {
+                    tx.Commit();
                     return list;
                 }
                 else
@@ -568,6 +569,8 @@ namespace ExprAn.domain
                 // On failure the list is returned as far as it got, which may be null or hold only
                 // part of the replies and placeholders.
                 Console.Write(er);
+                if (tx != null)
+                    tx.Rollback();
             }
 
             return list;
@@ -633,6 +636,7 @@ namespace ExprAn.domain
                     cr.Add(Restrictions.Eq("Mandant", RunExprAn.ExprAn_Mandant));
 
                 list = cr.List<Message>();
+                tx.Commit();
             }
             catch (Exception er)
             {
@@ -687,6 +691,7 @@ namespace ExprAn.domain
         public static IList GetList(ExprAn.domain.Inquiry inquiry, ExprAn.domain.Supplier supplier)
         {
             IList list = null;
+            ITransaction tx = null;
             try
             {
                 ISession mySession = RunExprAn.Instance.getSession();
@@ -696,19 +701,21 @@ namespace ExprAn.domain
                     mySession.Reconnect();
                 }
 
-                mySession.BeginTransaction();
+                tx = mySession.BeginTransaction();
 
                 list = mySession.CreateCriteria(typeof(Message))
                     .Add(Restrictions.Lt("Status", 10))
                     .Add(Restrictions.Eq("Inquiry", inquiry))
                     .Add(Restrictions.Eq("Supplier", supplier))
                     .AddOrder(Order.Desc("MailDate")).List();
-                
+                tx.Commit();
             }
 
             catch (Exception er)
             {
                 System.Windows.Forms.MessageBox.Show("Error: " + typeof(Message).ToString() + "\n" + er.Message);
+                if (tx != null)
+                    tx.Rollback();
             }
 
             return list;
@@ -742,7 +749,7 @@ namespace ExprAn.domain
 
                 // Refresh reloads the row from the database so changes saved by other users
                 // replace the cached state. This happens only in multi-user mode.
-                if (refresh && RunExprAn.ExprAn_MultiUser)
+                if (refresh && RunExprAn.ExprAn_MultiUser && iAg != null)
                 {
                     // re-read user's data to get changes from other users
                     session.Refresh(iAg);
@@ -764,15 +771,22 @@ namespace ExprAn.domain
         /// <summary>
         /// SaveOrUpdate inserts when Id still equals the unsaved value, letting guid.comb assign
         /// one, and updates otherwise; the returned Id is the stored one. Drawings are saved along
-        /// through the cascade. Exceptions are not caught and reach the caller.
+        /// through the cascade. A failed save is rolled back and its exception reaches the caller.
         /// </summary>
         public virtual System.Guid Save()
         {
             session = RunExprAn.Instance.getSession(); 
             tx = session.BeginTransaction();
-            
-            session.SaveOrUpdate(this);
-            tx.Commit();
+            try
+            {
+                session.SaveOrUpdate(this);
+                tx.Commit();
+            }
+            catch
+            {
+                tx.Rollback();
+                throw;
+            }
             
             return this.Id;
         }

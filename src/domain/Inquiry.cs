@@ -87,8 +87,7 @@ namespace ExprAn.domain
 		public virtual Int32 Mandant
 		{
 			get { return mandant; }
-			// The passed value is ignored; every assignment stores RunExprAn.ExprAn_Mandant.
-			set { mandant = RunExprAn.ExprAn_Mandant; }
+			set { mandant = value; }
 		}
 		public virtual Int32 Id_Mail
 		{
@@ -161,7 +160,7 @@ namespace ExprAn.domain
 				}
 			}
 			set {
-				pool.Description = value;
+				pool.Name = value;
 			}
 		}
 		/// <summary>
@@ -236,15 +235,17 @@ namespace ExprAn.domain
 		      } 
 		      catch (System.Exception ex) 
 		      {
-		         // Shows the error and returns null; no rollback is done here.
+		         // Shows the error, rolls back and returns null.
 		         MessageBox.Show("Error: " + typeof(Inquiry) + "\n" + ex.Message);
+		         if (tx != null) tx.Rollback();
 		      }
 		      return list;
 			
 		}
 		
 		/// <summary>
-		/// Highest Id_Mail over the inquiries of every tenant; 0 when there are none.
+		/// Highest Id_Mail over the inquiries of every tenant; 0 when there are none or the query
+		/// failed, after its error was shown.
 		/// </summary>
 		public static Int32 HoleMaxId()
 			{
@@ -268,7 +269,7 @@ namespace ExprAn.domain
 		            tx.Rollback();
 		         }
 		      }
-			if((list.Count==0)||(list[0]==null))
+			if((list==null)||(list.Count==0)||(list[0]==null))
 				return 0;
 		      return (Int32)list[0];
 			}
@@ -290,7 +291,7 @@ namespace ExprAn.domain
                     criteria.Add(Expression.Eq("Mandant", RunExprAn.ExprAn_Mandant));
                  mappedObject = (Inquiry)criteria.UniqueResult<Inquiry>();
                  // Refreshes from the database only in multi-user mode.
-                 if(refresh && RunExprAn.ExprAn_MultiUser)
+                 if(refresh && RunExprAn.ExprAn_MultiUser && mappedObject != null)
                     session.Refresh(mappedObject);
 		         tx.Commit();
 		    }
@@ -333,7 +334,7 @@ namespace ExprAn.domain
 		public virtual Guid Save(){
 			
 			// Zero means not numbered yet; if the highest number in the table is 41, the inquiry
-			// gets 42. Errors from the save itself reach the caller.
+			// gets 42. A failed save is rolled back and its error reaches the caller.
 			if(Id_Mail==0)
 			{
 				Int32 id = HoleMaxId() + 1;
@@ -341,8 +342,16 @@ namespace ExprAn.domain
 			}
 			session = RunExprAn.Instance.getSession();
 			tx=session.BeginTransaction();
-            session.SaveOrUpdate(this);
-            tx.Commit();
+			try
+			{
+				session.SaveOrUpdate(this);
+				tx.Commit();
+			}
+			catch
+			{
+				tx.Rollback();
+				throw;
+			}
             return Id;
 		}
 		

@@ -79,8 +79,16 @@ namespace ExprAn.domain
 		{
 			ISession session = RunExprAn.Instance.getSession();
 			ITransaction tx = session.BeginTransaction();
-			session.SaveOrUpdate(this);
-			tx.Commit();
+			try
+			{
+				session.SaveOrUpdate(this);
+				tx.Commit();
+			}
+			catch
+			{
+				tx.Rollback();
+				throw;
+			}
 			return Id;
 		}
 	}

@@ -96,9 +96,7 @@ namespace ExprAn.domain
         {
             get
             {
-                // An empty list is replaced too, so after this getter the field may hold a
-                // different list than the one assigned.
-                if (pools == null || pools.Count==0)
+                if (pools == null)
                     pools = new System.Collections.Generic.List<object>();
                 return pools;
             }
@@ -117,9 +115,7 @@ namespace ExprAn.domain
 		public virtual Int32 Mandant
 		{
 			get { return mandant; }
-			// The passed value is ignored; every assignment stores the current tenant
-			// RunExprAn.ExprAn_Mandant.
-			set { mandant = RunExprAn.ExprAn_Mandant; }
+			set { mandant = value; }
 		}
 		public virtual Int32 Id_Mail
 		{
@@ -236,7 +232,7 @@ namespace ExprAn.domain
                  mappedObject = (Supplier)criteria.UniqueResult<Supplier>();
                  // Only in multi-user mode is the entity re-read from the database, so changes by
                  // other users replace cached values.
-                 if(refresh && RunExprAn.ExprAn_MultiUser)
+                 if(refresh && RunExprAn.ExprAn_MultiUser && mappedObject != null)
 		         	 session.Refresh(mappedObject);
 		         tx.Commit();
 		    }
@@ -279,7 +275,7 @@ namespace ExprAn.domain
 		
 		/// <summary>
 		/// Highest Id_Mail over all suppliers, with no tenant filter. An empty table yields one
-		/// null row and so 0.
+		/// null row and so 0; so does a failed query, after its error was shown.
 		/// </summary>
 		public static Int32 HoleMaxId()
 			{
@@ -303,7 +299,7 @@ namespace ExprAn.domain
 		            tx.Rollback();
 		         }
 		      }
-			if((list.Count==0)||(list[0]==null))
+			if((list==null)||(list.Count==0)||(list[0]==null))
 				return 0;
 		      return (Int32)list[0];
 			}
@@ -318,12 +314,20 @@ namespace ExprAn.domain
 				Int32 id = HoleMaxId() + 1;
 				Id_Mail=id;
 			}
-			// Save neither catches nor rolls back, so database errors reach the caller.
+			// A failed save is rolled back and its database error reaches the caller.
 			session = RunExprAn.Instance.getSession();
 
 			tx=session.BeginTransaction();
-            session.SaveOrUpdate(this);
-            tx.Commit();
+			try
+			{
+				session.SaveOrUpdate(this);
+				tx.Commit();
+			}
+			catch
+			{
+				tx.Rollback();
+				throw;
+			}
             return Id;
 		}
  

@@ -6,6 +6,7 @@ using System.Linq;
 using System.Windows.Forms;
 using ExprAn.domain;
 using ExprAn.Masken;
+using NHibernate;
 using Xunit;
 using Message = ExprAn.domain.Message;
 
@@ -14,6 +15,12 @@ namespace ExprAn.Tests
     [Collection("App")]
     public class DomainTests
     {
+        private static bool TransactionOpen()
+        {
+            ITransaction tx = RunExprAn.Instance.getSession().GetCurrentTransaction();
+            return tx != null && tx.IsActive;
+        }
+
         [Fact]
         public void StartListsTheStoredInquiriesWithInfoCount()
         {
@@ -76,7 +83,7 @@ namespace ExprAn.Tests
             Ui.Run(() =>
             {
                 Pool pool = Data.Pool();
-                Supplier s = Data.Supplier(pool, "Emil Erz");
+                Supplier s = Data.Supplier(pool, "Emil Erz", "Frida Fels");
                 Contact c = (Contact)s.Contacts[0];
                 Inquiry inq = Data.Inquiry(pool, 1, new[] { c });
                 Message reply = Data.Reply(inq, s, 5, 4, 3);
@@ -93,7 +100,14 @@ namespace ExprAn.Tests
                 Assert.Contains(inq.Id, new Article().HoleData(inq.Article.Id) == null ? new Guid[0] : new[] { inq.Id });
                 Assert.Equal(5, new Message().HoleData(reply.Id).Price01);
                 Assert.Single(Message.GetList(inq));
+                Assert.False(TransactionOpen());
+                Assert.Single(Message.GetList(inq, s));
+                Assert.False(TransactionOpen());
+                Assert.Null(Message.GetGenericList(Data.Inquiry(pool, 0, new[] { c }).Id));
+                Assert.False(TransactionOpen());
                 Assert.Single(Message.GetList(inq.Id, s.Id, false));
+                Assert.Equal(new[] { c.Id }, Contact.GetGenericList(inq.Id_Mail).Select(x => x.Id));
+                Assert.Contains(inq.Article.Id, Article.GetList().Cast<Article>().Select(x => x.Id));
                 Assert.Equal(20261214, Client.HoleMaxVersion());
                 Assert.True(new Client().HoleData(client.Id).EnableSsl);
                 Assert.Contains(Inquiry.GetGenericList(), i => i.Id == inq.Id);
@@ -117,6 +131,33 @@ namespace ExprAn.Tests
                     RunExprAn.conf.Mandant = 0;
                 }
                 Assert.Equal(other.Id, new Inquiry().HoleData(other.Id).Id);
+
+                // Records of another tenant keep it when they are loaded again.
+                RunExprAn.conf.Mandant = 3;
+                Supplier foreign;
+                Message foreignReply;
+                try
+                {
+                    foreign = new Supplier { Companyname = Data.Unique("Fremd"), Mandant = 3 };
+                    foreign.Save();
+                    foreignReply = new Message { Supplier = foreign, Mandant = 3, Status = 1, MailDate = DateTime.Now };
+                    foreignReply.Save();
+                }
+                finally
+                {
+                    RunExprAn.conf.Mandant = 0;
+                }
+                ISession session = RunExprAn.Instance.getSession();
+                session.Evict(foreignReply);
+                session.Evict(foreign);
+                Assert.Equal(3, Supplier.GetGenericList().Single(x => x.Id == foreign.Id).Mandant);
+                Assert.Equal(3, Message.GetGenericList().Single(x => x.Id == foreignReply.Id).Mandant);
+
+                // A failed save is rolled back; the session then forgets the failed insert.
+                using (var d = new Dialogs(Dialogs.Press("OK")))
+                    new EmailMessage { Subject = new string('x', 300), Status = 1, MailDate = DateTime.Now }.Save();
+                Assert.False(TransactionOpen());
+                session.Clear();
             });
         }
     }
