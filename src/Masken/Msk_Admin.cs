@@ -360,7 +360,9 @@ namespace ExprAn.Masken
 
             SmtpClient client = new SmtpClient();
             client.Host = tB_smtpSrv.Text;
+            client.EnableSsl = cB_sslenable.Checked;
             client.SendCompleted += new SendCompletedEventHandler(SendCompletedCallback);
+            client.SendCompleted += delegate { message.Dispose(); client.Dispose(); };
 
             if (cB_SMTPAuth.Checked)
             {

@@ -318,16 +318,15 @@ namespace ExprAn.Masken
 	            foreach (ExprAn.domain.Inquiry iq in iqList)
 	            {
 	            	// A warning appears for each earlier inquiry with the same article name, and
-	            	// Cancel aborts the save. The name field is cleared before the answer is read.
+	            	// Cancel clears the name field and aborts the save.
 	            	if (iq.ArticleName == tB_ArticleName.Text) {
 				    	DialogResult resu = MessageBox.Show("Diese Identnummer wurde schon einmal angefragt" +
 				    	                                    "\n\rAnfragenummer: "+ iq.Id_Mail.ToString()+"" +
 				    	                                    "\n\rSoll die Anfrage dennoch angelegt werden?", "", MessageBoxButtons.OKCancel, MessageBoxIcon.Question,MessageBoxDefaultButton.Button2);
 				    	
-				    	tB_ArticleName.Text = "";
-				    	tB_ArticleName.Focus();
-				    	
 				    	if (resu == DialogResult.Cancel) {
+				    		tB_ArticleName.Text = "";
+				    		tB_ArticleName.Focus();
 				    		return false;
 				    	}
 	            		
@@ -446,9 +445,8 @@ namespace ExprAn.Masken
             {
                 num += 1;
                 // Example: if "plan.pdf" exists, the next names tried are "plan1.pdf", then
-                // "plan2.pdf", until one is free. Replace removes every occurrence of the
-                // extension text from the name.
-                filename = fi.Name.Replace(fi.Extension, string.Empty) + num + fi.Extension;
+                // "plan2.pdf", until one is free.
+                filename = System.IO.Path.GetFileNameWithoutExtension(fi.Name) + num + fi.Extension;
             }
             return filename;
         }
@@ -717,8 +715,9 @@ namespace ExprAn.Masken
 
         private void Msk_Inquiry_Load(object sender, EventArgs e)
         {
-            // Without any pool the form cannot be used, so it closes as soon as it loads.
-            if (bS_Pool.Count == 0)
+            // Without any pool but the placeholder of an unsent inquiry the form cannot be used, so
+            // it closes as soon as it loads.
+            if (bS_Pool.Count == 0 || (inquiry.Status < 1 && bS_Pool.Count == 1))
             {
                 MessageBox.Show("Bitte erst Pool anlegen");
                 this.Close();
@@ -886,6 +885,9 @@ namespace ExprAn.Masken
                 return;
             }
 
+            // Without a contact row there is no one to send to.
+            if (dataGridView1.CurrentRow == null) return;
+
             // The row under the mouse is ticked so the contact it mails is also linked to the
             // inquiry.
             if ((string)dataGridView1.CurrentRow.Cells[0].Value.ToString() == "False")
@@ -915,6 +917,7 @@ namespace ExprAn.Masken
 
         private void exprAnLieferantenAnleitungToolStripMenuItem_Click(object sender, EventArgs e)
         {
+            if (dataGridView1.CurrentRow == null) return;
             m_HauptForm.MailType = "SendDoku";
 
             if ((string)dataGridView1.CurrentRow.Cells[0].Value.ToString() == "False")

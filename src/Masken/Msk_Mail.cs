@@ -42,7 +42,7 @@ namespace ExprAn.Masken
         {
             try
             {
-                data = Regex.Replace(data, @".", "");
+                data = Regex.Replace(data, @"\s", "");
                 System.Text.UTF8Encoding encoder = new System.Text.UTF8Encoding();
                 System.Text.Decoder utf8Decode = encoder.GetDecoder();
                 byte[] todecode_byte = Convert.FromBase64String(data);
@@ -72,7 +72,7 @@ namespace ExprAn.Masken
 
             POPClient DemoClient = new POPClient();
             DemoClient.Disconnect();
-            DemoClient.Connect(hostname, 110, false);
+            DemoClient.Connect(hostname, 110, Settings.Default.SSLenable);
 
             try
             {
@@ -81,6 +81,7 @@ namespace ExprAn.Masken
             catch (Exception exc)
             {
                 MessageBox.Show(exc.Message);
+                DemoClient.Disconnect();
                 return;
             }
 
@@ -159,9 +160,11 @@ namespace ExprAn.Masken
                     message.MailDate = Hdate.Date.AddHours(Hdate.Hour).AddMinutes(Hdate.Minute).AddSeconds(Hdate.Second);
                     message.Save();
                 }
-                catch (Exception)
+                catch (Exception exc)
                 {
-                    MessageBox.Show("DRECK");
+                    // The mail stays on the server, so that it is not lost.
+                    MessageBox.Show("Die Email - " + unseenMessage.Headers.Subject + " - konnte nicht eingelesen werden:\n" + exc.Message, "");
+                    continue;
                 }
                 
                 DemoClient.DeleteMessage(i);
@@ -183,7 +186,7 @@ namespace ExprAn.Masken
             while (File.Exists(di + filename))
             {
                 i++;
-                filename = helperFI.Name.Replace(helperFI.Extension, string.Empty) + i + helperFI.Extension;
+                filename = Path.GetFileNameWithoutExtension(helperFI.Name) + i + helperFI.Extension;
             }
             return filename;
         }
@@ -196,7 +199,7 @@ namespace ExprAn.Masken
 
         public static string ReplaceExpran2(string EmailBody)
         {
-            Regex reg = new Regex("{{*}}", RegexOptions.IgnoreCase);
+            Regex reg = new Regex("{{.*?}}", RegexOptions.IgnoreCase);
             return reg.Replace(EmailBody, "");
         }
 
@@ -333,7 +336,7 @@ namespace ExprAn.Masken
                         {
                             try
                             {
-                                if (m.Inquiry.Id == message.Inquiry.Id && m.Supplier.Id == message.Supplier.Id && m.Status == 5)
+                                if (m != message && m.Inquiry.Id == message.Inquiry.Id && m.Supplier.Id == message.Supplier.Id && m.Status == 5)
                                 {
                                     findKonflikt = true;
                                     DialogResult dlgr = MessageBox.Show("Eine Email für -" + message.Subject + "- wurde schon eingelesen\n\rSoll die alte Email überschrieben werden?", "", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question, MessageBoxDefaultButton.Button3);

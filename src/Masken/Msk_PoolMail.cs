@@ -163,7 +163,7 @@ namespace ExprAn.Masken
             {
                 i++;
 
-                filename = fi.Name.Replace(fi.Extension, string.Empty) + i.ToString() + fi.Extension;
+                filename = Path.GetFileNameWithoutExtension(fi.Name) + i.ToString() + fi.Extension;
             }
 
             return filename;

@@ -8,9 +8,10 @@ namespace OpenPOP.POP3
     {
         private readonly MailKit.Net.Pop3.Pop3Client client = new MailKit.Net.Pop3.Pop3Client();
 
+        /// <summary>useSsl encrypts the connection with STARTTLS, the form of SSL on port 110.</summary>
         public void Connect(string host, int port, bool useSsl)
         {
-            client.Connect(host, port, useSsl ? SecureSocketOptions.SslOnConnect : SecureSocketOptions.None);
+            client.Connect(host, port, useSsl ? SecureSocketOptions.StartTls : SecureSocketOptions.None);
         }
 
         /// <summary>Throws when the server refuses the login.</summary>

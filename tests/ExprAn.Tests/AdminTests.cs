@@ -202,12 +202,15 @@ namespace ExprAn.Tests
         [Fact]
         public void MailSettingsTestReachesMailboxAndSendsTestMail()
         {
-            string count = "grep -l 'ExprAn Testmail' /home/exprantest/Maildir/*/* 2>/dev/null | wc -l";
+            // Test mails that came in encrypted, as the ticked SSL option asks.
+            string count = "grep -l 'ExprAn Testmail' /home/exprantest/Maildir/*/* 2>/dev/null | xargs -r grep -l 'with ESMTPS' | wc -l";
             string before = Sh(count);
             Ui.Run(() =>
             {
                 var admin = new Msk_Admin();
                 admin.Show();
+                Ui.Field<CheckBox>(admin, "cB_sslenable").Checked = true;
+                Ui.Field<TextBox>(admin, "tB_smtpSrv").Text = "localhost";
                 using (var d = new Dialogs(Dialogs.Press("OK"), Dialogs.Press("OK")))
                 {
                     Ui.Call(admin, "Check_MailSetting_Click", null, EventArgs.Empty);

@@ -136,17 +136,22 @@ namespace ExprAn.Tests
                     Dialogs.Button(f, "but_Save").PerformClick();
                     Ui.Field<DateTimePicker>(f, "dtp_inquiryend").Value = DateTime.Today;
                     Dialogs.Button(f, "but_Save").PerformClick();
-                    Dialogs.Button(f, "cancelButton").PerformClick();
-                }, Dialogs.Press("OK"), Dialogs.Press("OK"), Dialogs.Press("Cancel"));
+                    Assert.Null(Stored(description));
+                    Assert.Equal("", Ui.Field<TextBox>(f, "tB_ArticleName").Text);
+                    // OK on the same warning keeps the ident and saves the inquiry with it.
+                    Ui.Field<TextBox>(f, "tB_ArticleName").Text = earlier.ArticleName;
+                    Dialogs.Button(f, "but_Save").PerformClick();
+                }, Dialogs.Press("OK"), Dialogs.Press("OK"), Dialogs.Press("Cancel"), Dialogs.Press("OK"));
                 Ui.Field<ToolStripMenuItem>(start, "neueAnfrageToolStripMenuItem").PerformClick();
                 d.Dispose();
 
-                Assert.Equal(3, d.Texts.Count);
+                Assert.Equal(4, d.Texts.Count);
                 Assert.Contains("Bitte wählen Sie einen Pool", d.Texts[0]);
                 Assert.Contains("Datum ist über dem Lizenzzeitraum!", d.Texts[1]);
                 Assert.Contains("Diese Identnummer wurde schon einmal angefragt", d.Texts[2]);
                 Assert.Contains("Anfragenummer: " + earlier.Id_Mail, d.Texts[2]);
-                Assert.Null(Stored(description));
+                Assert.Contains("Diese Identnummer wurde schon einmal angefragt", d.Texts[3]);
+                Assert.Equal(earlier.ArticleName, Stored(description).ArticleName);
                 start.Close();
             });
         }

@@ -69,7 +69,11 @@ namespace ExprAn.Tests
                 Supplier b = Data.Supplier(pool, Data.Unique("Max Mail"));
                 Inquiry inq = Data.Inquiry(pool, 1, new[] { (Contact)a.Contacts[0], (Contact)b.Contacts[0] });
                 string pdf = Data.Unique("angebot").Replace(" ", "") + ".pdf";
+                // A file of this name without extension is stored already.
+                string slip = Data.Unique("lieferschein").Replace(" ", "");
+                File.WriteAllText(RunExprAn.conf.FilePath + slip, "alt");
                 string other = Data.Unique("Newsletter");
+                string noTo = Data.Unique("Ohne Empfänger");
                 using (var smtp = new SmtpClient("127.0.0.1"))
                 {
                     var mails = new[]
@@ -77,26 +81,44 @@ namespace ExprAn.Tests
                         new MailMessage(new MailAddress(((Contact)a.Contacts[0]).Email, "Mia Müller"), new MailAddress("exprantest@localhost"))
                             { Subject = Subject(inq, a), Body = Answer("12,50", "2", "11", "", "", "", "3 Wochen", "AN-77", "", "Grüße aus Köln"), BodyEncoding = Encoding.UTF8 },
                         new MailMessage(((Contact)b.Contacts[0]).Email, "exprantest@localhost", Subject(inq, b), Answer("13", "", "", "", "", "", "", "", "", "")),
-                        new MailMessage("news@example.org", "exprantest@localhost", other, "Unsere Angebote")
+                        new MailMessage("news@example.org", "exprantest@localhost", other, "Unsere Angebote"),
+                        new MailMessage { From = new MailAddress("news@example.org"), Subject = noTo, Body = "Nur Bcc" }
                     };
+                    mails[3].Bcc.Add("exprantest@localhost");
                     mails[0].Attachments.Add(new Attachment(new MemoryStream(Encoding.ASCII.GetBytes("%PDF-1.4 Angebot")), pdf, "application/pdf"));
+                    mails[0].Attachments.Add(new Attachment(new MemoryStream(Encoding.ASCII.GetBytes("Lieferschein")), slip, "application/octet-stream"));
                     foreach (MailMessage m in mails)
                         smtp.Send(m);
                 }
                 var subjects = new[] { Subject(inq, a), Subject(inq, b), other };
-                Assert.Equal(3, Mailbox.Where("exprantest", m => subjects.Contains(m.Subject), 3).Count);
+                Assert.Equal(4, Mailbox.Where("exprantest", m => subjects.Contains(m.Subject) || m.Subject == noTo, 4).Count);
 
+                // The login goes encrypted when the SSL option is set.
+                var s = Properties.Settings.Default;
+                s.SSLenable = true;
+                s.popSrv = "localhost";
                 Start start = InquiryTests.ShownStart();
                 List<Message> fetched = null;
-                using (new Dialogs(f =>
+                Dialogs d = null;
+                try
                 {
-                    Dialogs.Button(f, "btn_GetMails").PerformClick();
-                    fetched = subjects.Select(s => Message.GetGenericList().Single(m => m.Subject == s)).ToList();
-                    Assert.All(fetched, m => Assert.NotNull(Row((Msk_Mail)f, m.Id)));
-                    f.Close();
-                }))
-                    Ui.Field<ToolStripMenuItem>(start, "eMailsToolStripMenuItem").PerformClick();
+                    using (d = new Dialogs(f =>
+                    {
+                        Dialogs.Button(f, "btn_GetMails").PerformClick();
+                        fetched = subjects.Select(x => Message.GetGenericList().Single(m => m.Subject == x)).ToList();
+                        Assert.All(fetched, m => Assert.NotNull(Row((Msk_Mail)f, m.Id)));
+                        f.Close();
+                    }, Dialogs.Press("OK")))
+                        Ui.Field<ToolStripMenuItem>(start, "eMailsToolStripMenuItem").PerformClick();
+                }
+                finally
+                {
+                    s.SSLenable = false;
+                    s.popSrv = "127.0.0.1";
+                }
                 start.Close();
+                string login = File.ReadAllLines("/var/log/dovecot.log").Last(l => l.Contains("Login: user=<exprantest>"));
+                Assert.Contains(", TLS,", login);
 
                 Message first = fetched[0];
                 Assert.Equal("Mia Müller <" + ((Contact)a.Contacts[0]).Email + ">", first.EmailFrom);
@@ -105,11 +127,17 @@ namespace ExprAn.Tests
                 Assert.Contains("Preis Staffel 1: [12,50]", first.Text);
                 Assert.Equal(1, first.Status);
                 Assert.True(Math.Abs((first.MailDate - DateTime.Now).TotalMinutes) < 5);
-                Drawing drawing = first.Drawings.Cast<Drawing>().Single();
-                Assert.Equal(pdf, drawing.Description);
+                Drawing drawing = first.Drawings.Cast<Drawing>().Single(x => x.Description == pdf);
                 Assert.Equal("%PDF-1.4 Angebot", File.ReadAllText(RunExprAn.conf.FilePath + drawing.DB_Filename));
+                Assert.Equal("Lieferschein", File.ReadAllText(RunExprAn.conf.FilePath + slip + "1"));
+                Assert.Equal(slip + "1", first.Drawings.Cast<Drawing>().Single(x => x.Description == slip).DB_Filename);
                 Assert.Equal("news@example.org", fetched[2].EmailFrom);
-                Assert.Empty(Mailbox.Where("exprantest", m => true, 0));
+
+                // A mail that cannot be read is named and stays on the server.
+                Assert.Contains("Die Email - " + noTo + " - konnte nicht eingelesen werden:", d.All);
+                Assert.DoesNotContain(Message.GetGenericList(), m => m.Subject == noTo);
+                Assert.Equal(new[] { noTo }, Mailbox.Where("exprantest", m => subjects.Contains(m.Subject) || m.Subject == noTo, 1).Select(m => m.Subject));
+                AdminTests.Sh("grep -l 'Nur Bcc' /home/exprantest/Maildir/*/* | xargs rm");
             });
         }
 
@@ -167,6 +195,7 @@ namespace ExprAn.Tests
                 Assert.Contains(texts, t => t.Contains("Die Email - " + unrelated.Subject + " - konnte keinem Angebote/Lieferant zugeordnet werden!"));
                 Assert.Contains(texts, t => t.Contains("Die Email - " + noPrice.Subject + " - hat keinen Preis!"));
                 Assert.Contains(texts, t => t.Contains("Die Anfrage wurde schon geschlossen für -" + late.Subject));
+                Assert.DoesNotContain(texts, t => t.Contains("Eine Email für -" + late.Subject));
                 first = Stored(first);
                 Assert.Equal(5, first.Status);
                 Assert.Equal(inq.Id, first.Inquiry.Id);
@@ -267,6 +296,11 @@ namespace ExprAn.Tests
             Assert.Equal(0, EmailParser.Convert2Double("auf Anfrage"));
 
             Assert.Equal("Grüße", EmailParser.Utf8Decode(Encoding.GetEncoding(28591).GetString(Encoding.UTF8.GetBytes("Grüße"))));
+            Ui.Run(() =>
+            {
+                using (var form = new Msk_Mail())
+                    Assert.Equal("Grüße aus Köln", form.base64Decode("R3LDvMOfZSBh\r\ndXMgS8O2bG4="));
+            });
             Assert.Equal(new DateTimeOffset(2026, 12, 14, 10, 15, 30, TimeSpan.FromHours(1)).LocalDateTime,
                 EmailParser.Rfc822DateTime("Mon, 14 Dec 2026 10:15:30 +0100"));
         }
