@@ -12,7 +12,9 @@ namespace ExprAn.Tests
 {
     /// <summary>
     /// One temporary home, database and settings for the whole run; set before the program's
-    /// classes are touched. The mail and Firebird servers run on this machine (.ci/run).
+    /// classes are touched. The mail and Firebird servers run on this machine (.ci/run); mails
+    /// that an earlier run or try left in the exprantest mailbox are removed first, as fetching
+    /// takes them all.
     /// </summary>
     public class AppFixture
     {
@@ -21,6 +23,9 @@ namespace ExprAn.Tests
         public AppFixture()
         {
             Directory.CreateDirectory(Home);
+            foreach (string box in new[] { "new", "cur" }.Select(d => "/home/exprantest/Maildir/" + d).Where(Directory.Exists))
+                foreach (string mail in Directory.GetFiles(box))
+                    File.Delete(mail);
             Environment.SetEnvironmentVariable("HOME", Home);
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(Home, ".config"));
             Environment.SetEnvironmentVariable("XDG_DATA_HOME", Path.Combine(Home, ".local", "share"));
