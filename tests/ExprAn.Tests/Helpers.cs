@@ -23,9 +23,8 @@ namespace ExprAn.Tests
         public AppFixture()
         {
             Directory.CreateDirectory(Home);
-            foreach (string box in new[] { "new", "cur" }.Select(d => "/home/exprantest/Maildir/" + d).Where(Directory.Exists))
-                foreach (string mail in Directory.GetFiles(box))
-                    File.Delete(mail);
+            foreach (string mail in Mailbox.Files("exprantest"))
+                File.Delete(mail);
             Environment.SetEnvironmentVariable("HOME", Home);
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(Home, ".config"));
             Environment.SetEnvironmentVariable("XDG_DATA_HOME", Path.Combine(Home, ".local", "share"));
@@ -246,11 +245,16 @@ namespace ExprAn.Tests
             {
                 if (i > 0)
                     Thread.Sleep(200);
-                mails = new[] { "new", "cur" }.Select(d => Path.Combine("/home", user, "Maildir", d)).Where(Directory.Exists)
-                    .SelectMany(Directory.GetFiles).Select(f => MimeKit.MimeMessage.Load(f))
-                    .Where(match).ToList();
+                mails = Files(user).Select(f => MimeKit.MimeMessage.Load(f)).Where(match).ToList();
             }
             return mails;
+        }
+
+        /// <summary>The files of this user's mailbox, new and read.</summary>
+        public static IEnumerable<string> Files(string user)
+        {
+            return new[] { "new", "cur" }.Select(d => Path.Combine("/home", user, "Maildir", d)).Where(Directory.Exists)
+                .SelectMany(Directory.GetFiles);
         }
     }
 }
