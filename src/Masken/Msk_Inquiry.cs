@@ -455,8 +455,8 @@ namespace ExprAn.Masken
         {
             foreach (ExprAn.domain.Drawing m in lB_Attach.SelectedItems)
             {
-                // The file is removed from disk immediately. Its removal from the inquiry is only
-                // stored by a later save, so cancelling afterwards leaves a record without a file.
+                // The file is removed from disk immediately. Its removal from the inquiry is stored
+                // by the shared session's next commit, which the main window makes when this form closes, also after Cancel.
                 System.IO.File.Delete(conf.FilePath + m.DB_Filename);
                 inquiry.Drawings.Remove(m);
             }
