@@ -98,29 +98,29 @@ namespace ExprAn.Masken
                 ConfigClass conf = RunExprAn.conf;
                 OpenPOP.MIME.Message unseenMessage = DemoClient.GetMessage(i);
 
-                //zB. Attach
-                if (unseenMessage != null && unseenMessage.Attachments.Count > 0)
-                {
-                    string ftpfolder = conf.FilePath;
-                    if (!Directory.Exists(ftpfolder))
-                        Directory.CreateDirectory(ftpfolder);
-                    for (int AttachCount = 0; AttachCount < unseenMessage.Attachments.Count; AttachCount++)
-                    {
-                        OpenPOP.MIME.Attachment unseenMessageAttachment = unseenMessage.Attachments[AttachCount];
-                        //Save Attach
-                        String filenameHelper = GetUniqueFilename(ftpfolder, Path.GetFileName(unseenMessageAttachment.ContentFileName));
-                        unseenMessage.Attachments[AttachCount].SaveToFile(ftpfolder + filenameHelper);
-
-                        //Attach save in DB
-                        ExprAn.domain.Drawing drawDoc = new ExprAn.domain.Drawing();
-                        drawDoc.Description = Path.GetFileName(unseenMessageAttachment.ContentFileName);
-                        drawDoc.DB_Filename = filenameHelper;
-                        drawDoc.Save();
-                        message.Drawings.Add(drawDoc);
-                    }
-                }
                 try
                 {
+                    //zB. Attach
+                    if (unseenMessage != null && unseenMessage.Attachments.Count > 0)
+                    {
+                        string ftpfolder = conf.FilePath;
+                        if (!Directory.Exists(ftpfolder))
+                            Directory.CreateDirectory(ftpfolder);
+                        for (int AttachCount = 0; AttachCount < unseenMessage.Attachments.Count; AttachCount++)
+                        {
+                            OpenPOP.MIME.Attachment unseenMessageAttachment = unseenMessage.Attachments[AttachCount];
+                            //Save Attach
+                            String filenameHelper = GetUniqueFilename(ftpfolder, Path.GetFileName(unseenMessageAttachment.ContentFileName));
+                            unseenMessage.Attachments[AttachCount].SaveToFile(ftpfolder + filenameHelper);
+
+                            //Attach save in DB
+                            ExprAn.domain.Drawing drawDoc = new ExprAn.domain.Drawing();
+                            drawDoc.Description = Path.GetFileName(unseenMessageAttachment.ContentFileName);
+                            drawDoc.DB_Filename = filenameHelper;
+                            drawDoc.Save();
+                            message.Drawings.Add(drawDoc);
+                        }
+                    }
                     if (unseenMessage.Headers.From.DisplayName == "")
                     {
                         message.EmailFrom = unseenMessage.Headers.From.Address;
