@@ -890,7 +890,7 @@ namespace ExprAn.Masken
 
             // The row under the mouse is ticked so the contact it mails is also linked to the
             // inquiry.
-            if ((string)dataGridView1.CurrentRow.Cells[0].Value.ToString() == "False")
+            if (dataGridView1.CurrentRow.Cells[0].Value.ToString() == "False")
             {
                 dataGridView1.CurrentRow.Cells[0].Value = true;
             }
@@ -920,7 +920,7 @@ namespace ExprAn.Masken
             if (dataGridView1.CurrentRow == null) return;
             m_HauptForm.MailType = "SendDoku";
 
-            if ((string)dataGridView1.CurrentRow.Cells[0].Value.ToString() == "False")
+            if (dataGridView1.CurrentRow.Cells[0].Value.ToString() == "False")
             {
                 dataGridView1.CurrentRow.Cells[0].Value = true;
             }

@@ -266,7 +266,7 @@ namespace ExprAn.domain
                 // Tenant filter only when the configured Mandant is positive. Otherwise a record
                 // of any tenant with this Id is returned.
                 if (RunExprAn.conf.Mandant > 0)
-                    crit.Add(Restrictions.Eq("Mandant", global::ExprAn.RunExprAn.ExprAn_Mandant));
+                    crit.Add(Restrictions.Eq("Mandant", RunExprAn.ExprAn_Mandant));
                 
                 b = crit.UniqueResult<Client>();
                 // Reload only in multi-user mode, to see changes made by other users.

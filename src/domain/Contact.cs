@@ -182,7 +182,7 @@ namespace ExprAn.domain
                 ICriteria crit = session.CreateCriteria(typeof(Contact))
                        .Add(Restrictions.Eq("Id", Id));
                 if (RunExprAn.conf.Mandant > 0)
-                    crit.Add(Restrictions.Eq("Mandant", global::ExprAn.RunExprAn.ExprAn_Mandant));
+                    crit.Add(Restrictions.Eq("Mandant", RunExprAn.ExprAn_Mandant));
                 inq = crit.UniqueResult<Contact>();
                 
                 // Refresh only in multi-user mode, to reload changes made by other users.

@@ -156,7 +156,7 @@ namespace ExprAn.domain
                 // The tenant filter applies only when the configured Mandant is positive.
                 // Otherwise messages of all tenants match.
                 if (RunExprAn.conf.Mandant>0)
-                    crit.Add(Restrictions.Eq("Mandant", global::ExprAn.RunExprAn.ExprAn_Mandant));
+                    crit.Add(Restrictions.Eq("Mandant", RunExprAn.ExprAn_Mandant));
                 
                 list = crit.List<EmailMessage>();
                 tx.Commit();
@@ -189,7 +189,7 @@ namespace ExprAn.domain
                 ICriteria crit = session.CreateCriteria(typeof(EmailMessage))
                        .Add(Restrictions.Eq("Id", Id));
                 if (RunExprAn.conf.Mandant>0)
-                    crit.Add(Restrictions.Eq("Mandant", global::ExprAn.RunExprAn.ExprAn_Mandant));
+                    crit.Add(Restrictions.Eq("Mandant", RunExprAn.ExprAn_Mandant));
 
                 b = crit.UniqueResult<EmailMessage>();
                 // Re-reads the row only in multi-user mode, to pick up changes made by other

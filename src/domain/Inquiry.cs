@@ -289,7 +289,7 @@ namespace ExprAn.domain
                     Add(Expression.Eq("Id", Id));
 		          if((RunExprAn.conf.Mandant>0))
                     criteria.Add(Expression.Eq("Mandant", RunExprAn.ExprAn_Mandant));
-                 mappedObject = (Inquiry)criteria.UniqueResult<Inquiry>();
+                 mappedObject = criteria.UniqueResult<Inquiry>();
                  // Refreshes from the database only in multi-user mode.
                  if(refresh && RunExprAn.ExprAn_MultiUser && mappedObject != null)
                     session.Refresh(mappedObject);
@@ -316,7 +316,7 @@ namespace ExprAn.domain
                     Add(Expression.Eq("Id_Mail", Id));
 		         if((RunExprAn.conf.Mandant>0))
 		         	 criteria.Add(Expression.Eq("Mandant", RunExprAn.ExprAn_Mandant));
-                 mappedObject = (Inquiry)criteria.UniqueResult<Inquiry>();
+                 mappedObject = criteria.UniqueResult<Inquiry>();
 		         tx.Commit();
 		      }
 		      catch (System.Exception ex)

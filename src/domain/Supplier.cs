@@ -229,7 +229,7 @@ namespace ExprAn.domain
                     criteria.Add(Expression.Eq("Mandant", RunExprAn.ExprAn_Mandant));
                  // Null when nothing matches; more than one match throws, which ends in the
                  // message box and a null result.
-                 mappedObject = (Supplier)criteria.UniqueResult<Supplier>();
+                 mappedObject = criteria.UniqueResult<Supplier>();
                  // Only in multi-user mode is the entity re-read from the database, so changes by
                  // other users replace cached values.
                  if(refresh && RunExprAn.ExprAn_MultiUser && mappedObject != null)
@@ -258,7 +258,7 @@ namespace ExprAn.domain
                     Add(Expression.Eq("Id_Mail", Id));
 		          if((RunExprAn.conf.Mandant>0))
                     criteria.Add(Expression.Eq("Mandant", RunExprAn.ExprAn_Mandant));
-                 mappedObject = (Supplier)criteria.UniqueResult<Supplier>();
+                 mappedObject = criteria.UniqueResult<Supplier>();
 		         tx.Commit();
 		    }
 		    catch (System.Exception ex)
