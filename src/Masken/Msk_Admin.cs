@@ -51,8 +51,7 @@ namespace ExprAn.Masken
                 cB_DatabaseType.SelectedIndex = 0;
                 if (ConfigClass.GetConfig())
                 {
-                    ConfigClass conf = null;
-                    conf = RunExprAn.conf;
+                    ConfigClass conf = RunExprAn.conf;
                     // The comparison uses the stored type names ("server", "FireBird"), not the
                     // combo box texts ("Server", "FireBird").
                     if (conf.DatabaseType == "server")

@@ -374,9 +374,8 @@ namespace ExprAn.Masken
       if (lB_Attach.SelectedIndex == -1)
         return;
       var dateiname = ((Drawing) lB_Attach.Items[lB_Attach.SelectedIndex]).DB_Filename;
-      var c = RunExprAn.conf;
       // The path is built by plain concatenation, so FilePath must end with a path separator.
-      System.Diagnostics.Process.Start(c.FilePath + dateiname);
+      System.Diagnostics.Process.Start(RunExprAn.conf.FilePath + dateiname);
     }
 
     private void update_lB_Attach()

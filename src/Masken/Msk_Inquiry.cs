@@ -293,8 +293,7 @@ namespace ExprAn.Masken
 				return;
 			}
 			
-			bool res1 = SaveInquiry();
-			if (res1){
+			if (SaveInquiry()){
 				this.Close();
 			}
 

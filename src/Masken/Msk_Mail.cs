@@ -49,8 +49,7 @@ namespace ExprAn.Masken
                 int charCount = utf8Decode.GetCharCount(todecode_byte, 0, todecode_byte.Length);
                 char[] decoded_char = new char[charCount];
                 utf8Decode.GetChars(todecode_byte, 0, todecode_byte.Length, decoded_char, 0);
-                string result = new String(decoded_char);
-                return result;
+                return new String(decoded_char);
             }
             catch (Exception exc)
             { 
@@ -265,24 +264,12 @@ namespace ExprAn.Masken
 
                     messageText = messageText.Substring(messageText.IndexOf("Eingabezeilen"));
 
-                    string t1 = EmailParser.ParseMailTextPop(messageText, 1);
-                    message.Price01 = EmailParser.Convert2Double(t1);
-
-                    string t2 = EmailParser.ParseMailTextPop(messageText, 2);
-                    message.Discount01 = EmailParser.Convert2Double(t2);
-
-                    string t3 = EmailParser.ParseMailTextPop(messageText, 3);
-                    message.Price02 = EmailParser.Convert2Double(t3);
-
-                    string t4 = EmailParser.ParseMailTextPop(messageText, 4);
-                    message.Discount02 = EmailParser.Convert2Double(t4);
-
-                    string t5 = EmailParser.ParseMailTextPop(messageText, 5);
-                    message.Price03 = EmailParser.Convert2Double(t5);
-
-                    string t6 = EmailParser.ParseMailTextPop(messageText, 6);
-                    message.Discount03 = EmailParser.Convert2Double(t6);
-
+                    message.Price01 = EmailParser.Convert2Double(EmailParser.ParseMailTextPop(messageText, 1));
+                    message.Discount01 = EmailParser.Convert2Double(EmailParser.ParseMailTextPop(messageText, 2));
+                    message.Price02 = EmailParser.Convert2Double(EmailParser.ParseMailTextPop(messageText, 3));
+                    message.Discount02 = EmailParser.Convert2Double(EmailParser.ParseMailTextPop(messageText, 4));
+                    message.Price03 = EmailParser.Convert2Double(EmailParser.ParseMailTextPop(messageText, 5));
+                    message.Discount03 = EmailParser.Convert2Double(EmailParser.ParseMailTextPop(messageText, 6));
                     message.Delivery = EmailParser.ParseMailTextPop( messageText, 7);
                     message.Quotenum = EmailParser.ParseMailTextPop(messageText, 8);
 

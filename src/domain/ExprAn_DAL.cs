@@ -545,10 +545,8 @@ namespace ExprAn.domain
                                dummy.SupplierCompanyname = "Alex";
                                dummy.Status = 0;
                                dummy.Annulation = "";
-                               Supplier sup = new Supplier();
-                               sup = s.Supplier;
                                dummy.Inquiry = inq;
-                               dummy.Supplier = sup;
+                               dummy.Supplier = s.Supplier;
 
                                // The placeholder joins the list that the inner loop searches, so a
                                // second contact of the same supplier finds it and adds no

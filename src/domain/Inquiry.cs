@@ -337,8 +337,7 @@ namespace ExprAn.domain
 			// gets 42. A failed save is rolled back and its error reaches the caller.
 			if(Id_Mail==0)
 			{
-				Int32 id = HoleMaxId() + 1;
-				Id_Mail=id;
+				Id_Mail = HoleMaxId() + 1;
 			}
 			session = RunExprAn.Instance.getSession();
 			tx=session.BeginTransaction();

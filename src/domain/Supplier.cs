@@ -311,8 +311,7 @@ namespace ExprAn.domain
 			// gets 8.
 			if(Id_Mail==0) 
 			{
-				Int32 id = HoleMaxId() + 1;
-				Id_Mail=id;
+				Id_Mail = HoleMaxId() + 1;
 			}
 			// A failed save is rolled back and its database error reaches the caller.
 			session = RunExprAn.Instance.getSession();
