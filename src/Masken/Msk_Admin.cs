@@ -114,12 +114,12 @@ namespace ExprAn.Masken
             try
             {
 
-                String feinjust = ExprAn.Properties.Settings.Default.ExportFormat;
+                String exportFormat = ExprAn.Properties.Settings.Default.ExportFormat;
                 // The last item whose text contains the stored value wins. A null value throws
                 // inside the try and leaves nothing selected.
                 foreach (string f in cB_ExportFormat.Items)
                 {
-                    if (f.IndexOf(feinjust) > -1)
+                    if (f.IndexOf(exportFormat) > -1)
                         cB_ExportFormat.SelectedIndex = i;
                     i++;
                 }

@@ -19,7 +19,7 @@ namespace ExprAn.Masken
   {
     #region vars
 
-    #region labels
+    #region fields
 
     private EmailMessage eMsg = new EmailMessage();
 
@@ -384,8 +384,8 @@ namespace ExprAn.Masken
       lB_Attach.DisplayMember = "Description";
       lB_Attach.ValueMember = "Id";
       // Items are the Drawing objects themselves, which the double-click handler casts back.
-      foreach (var zw in eMsg.Drawings)
-        lB_Attach.Items.Add(zw);
+      foreach (var drawing in eMsg.Drawings)
+        lB_Attach.Items.Add(drawing);
     }
 
     #endregion

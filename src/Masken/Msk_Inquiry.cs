@@ -452,12 +452,12 @@ namespace ExprAn.Masken
 
         private void deleteToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            foreach (ExprAn.domain.Drawing m in lB_Attach.SelectedItems)
+            foreach (ExprAn.domain.Drawing drawing in lB_Attach.SelectedItems)
             {
                 // The file is removed from disk immediately. Its removal from the inquiry is stored
                 // by the shared session's next commit, which the main window makes when this form closes, also after Cancel.
-                System.IO.File.Delete(conf.FilePath + m.DB_Filename);
-                inquiry.Drawings.Remove(m);
+                System.IO.File.Delete(conf.FilePath + drawing.DB_Filename);
+                inquiry.Drawings.Remove(drawing);
             }
 
             update_lB_Attach();

@@ -69,48 +69,48 @@ namespace ExprAn.Masken
                 return;
             }
 
-            POPClient DemoClient = new POPClient();
-            DemoClient.Disconnect();
-            DemoClient.Connect(hostname, 110, Settings.Default.SSLenable);
+            POPClient popClient = new POPClient();
+            popClient.Disconnect();
+            popClient.Connect(hostname, 110, Settings.Default.SSLenable);
 
             try
             {
-                DemoClient.Authenticate(username, password);
+                popClient.Authenticate(username, password);
             }
             catch (Exception exc)
             {
                 MessageBox.Show(exc.Message);
-                DemoClient.Disconnect();
+                popClient.Disconnect();
                 return;
             }
 
-            if (DemoClient.GetMessageCount() == 0)
+            if (popClient.GetMessageCount() == 0)
             {
                 MessageBox.Show("Es liegen keine Emails auf dem Server.");
             }
 
             DateTime Hdate;
-            for (int i = DemoClient.GetMessageCount(); i >= 1; i--)
+            for (int i = popClient.GetMessageCount(); i >= 1; i--)
             {
                 ExprAn.domain.Message message = new ExprAn.domain.Message();
 
                 ConfigClass conf = RunExprAn.conf;
-                OpenPOP.MIME.Message unseenMessage = DemoClient.GetMessage(i);
+                OpenPOP.MIME.Message unseenMessage = popClient.GetMessage(i);
 
                 try
                 {
                     //zB. Attach
                     if (unseenMessage != null && unseenMessage.Attachments.Count > 0)
                     {
-                        string ftpfolder = conf.FilePath;
-                        if (!Directory.Exists(ftpfolder))
-                            Directory.CreateDirectory(ftpfolder);
+                        string attachmentFolder = conf.FilePath;
+                        if (!Directory.Exists(attachmentFolder))
+                            Directory.CreateDirectory(attachmentFolder);
                         for (int AttachCount = 0; AttachCount < unseenMessage.Attachments.Count; AttachCount++)
                         {
                             OpenPOP.MIME.Attachment unseenMessageAttachment = unseenMessage.Attachments[AttachCount];
                             //Save Attach
-                            String filenameHelper = GetUniqueFilename(ftpfolder, Path.GetFileName(unseenMessageAttachment.ContentFileName));
-                            unseenMessage.Attachments[AttachCount].SaveToFile(ftpfolder + filenameHelper);
+                            String filenameHelper = GetUniqueFilename(attachmentFolder, Path.GetFileName(unseenMessageAttachment.ContentFileName));
+                            unseenMessage.Attachments[AttachCount].SaveToFile(attachmentFolder + filenameHelper);
 
                             //Attach save in DB
                             ExprAn.domain.Drawing drawDoc = new ExprAn.domain.Drawing();
@@ -166,9 +166,9 @@ namespace ExprAn.Masken
                     continue;
                 }
                 
-                DemoClient.DeleteMessage(i);
+                popClient.DeleteMessage(i);
             }
-            DemoClient.Disconnect();
+            popClient.Disconnect();
             RefreshMessageView();
         }
 

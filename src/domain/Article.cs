@@ -132,7 +132,7 @@ namespace ExprAn.domain
         {
             // On any error the exception goes to the console, an open transaction is rolled back
             // and null is returned.
-            IList ProProjBestz = null;
+            IList articles = null;
             ITransaction tx = null;
             try
             {
@@ -148,7 +148,7 @@ namespace ExprAn.domain
                 tx = session.BeginTransaction();
                 
                 // Get a list with all articles.
-                ProProjBestz = session.CreateCriteria(typeof(Article)).List();
+                articles = session.CreateCriteria(typeof(Article)).List();
                 
                 // Commit the transaction.
                 tx.Commit();
@@ -158,7 +158,7 @@ namespace ExprAn.domain
                 Console.Write(er);
                 if(tx!=null) tx.Rollback();
             }
-            return ProProjBestz;
+            return articles;
         }
 
         public static IList<Article> GetGenericList()

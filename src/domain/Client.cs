@@ -255,7 +255,7 @@ namespace ExprAn.domain
         /// </summary>
         public virtual Client HoleData(System.Guid Id, bool refresh)
         {
-            Client b = null;
+            Client client = null;
             try
             {
 
@@ -268,9 +268,9 @@ namespace ExprAn.domain
                 if (RunExprAn.conf.Mandant > 0)
                     crit.Add(Restrictions.Eq("Mandant", RunExprAn.ExprAn_Mandant));
                 
-                b = crit.UniqueResult<Client>();
+                client = crit.UniqueResult<Client>();
                 // Reload only in multi-user mode, to see changes made by other users.
-                if (refresh && RunExprAn.ExprAn_MultiUser && b != null)  session.Refresh(b);
+                if (refresh && RunExprAn.ExprAn_MultiUser && client != null)  session.Refresh(client);
                 tx.Commit();
             }
             catch (System.Exception ex)
@@ -278,7 +278,7 @@ namespace ExprAn.domain
                 MessageBox.Show("Error: " + typeof(Client).ToString() + "\n" + ex.Message);
                 if (tx != null) tx.Rollback();
             }
-            return b;
+            return client;
         }
         /// <summary>
         /// A failed save or commit is rolled back and throws to the caller.

@@ -174,7 +174,7 @@ namespace ExprAn.domain
         /// </summary>
         public virtual Contact HoleData(Guid Id, bool refresh)
         {
-            Contact  inq = null;
+            Contact  contact = null;
             try
             {
                 session = RunExprAn.Instance.getSession();
@@ -183,10 +183,10 @@ namespace ExprAn.domain
                        .Add(Restrictions.Eq("Id", Id));
                 if (RunExprAn.conf.Mandant > 0)
                     crit.Add(Restrictions.Eq("Mandant", RunExprAn.ExprAn_Mandant));
-                inq = crit.UniqueResult<Contact>();
+                contact = crit.UniqueResult<Contact>();
                 
                 // Refresh only in multi-user mode, to reload changes made by other users.
-                if (refresh && RunExprAn.ExprAn_MultiUser && inq != null)  session.Refresh(inq);
+                if (refresh && RunExprAn.ExprAn_MultiUser && contact != null)  session.Refresh(contact);
                 tx.Commit();
             }
             catch (Exception ex)
@@ -194,7 +194,7 @@ namespace ExprAn.domain
                 MessageBox.Show("Error: " + typeof(Contact).ToString() + "\n" + ex.Message);
                 if (tx != null) tx.Rollback();
             }
-            return inq;
+            return contact;
         }
 
         /// <summary>
@@ -205,11 +205,11 @@ namespace ExprAn.domain
         {
             session = RunExprAn.Instance.getSession();
             tx = session.BeginTransaction();
-            Contact inq = (Contact) session.CreateCriteria<Contact>()
+            Contact contact = (Contact) session.CreateCriteria<Contact>()
                    .Add(Restrictions.Eq("Email", Email ))
                    .UniqueResult();
             tx.Commit();
-            return inq;
+            return contact;
         }
 
         /// <summary>
@@ -225,9 +225,9 @@ namespace ExprAn.domain
             crit.CreateAlias("Inquiries", "b");
             crit.Add(Restrictions.Eq("b.Id", InqId));
             IList contacts = crit.List();
-            foreach (Contact b in contacts)
+            foreach (Contact contact in contacts)
             {
-                list.Add(b.SupplierId);
+                list.Add(contact.SupplierId);
             }
             tx.Commit();
             return list;

@@ -180,7 +180,7 @@ namespace ExprAn.domain
         /// </summary>
         public virtual EmailMessage HoleData(Guid Id, bool refresh)
         {
-            EmailMessage b = null;
+            EmailMessage emailMessage = null;
             try
             {
 
@@ -191,10 +191,10 @@ namespace ExprAn.domain
                 if (RunExprAn.conf.Mandant>0)
                     crit.Add(Restrictions.Eq("Mandant", RunExprAn.ExprAn_Mandant));
 
-                b = crit.UniqueResult<EmailMessage>();
+                emailMessage = crit.UniqueResult<EmailMessage>();
                 // Re-reads the row only in multi-user mode, to pick up changes made by other
                 // users.
-                if (refresh && RunExprAn.ExprAn_MultiUser && b != null)  session.Refresh(b);
+                if (refresh && RunExprAn.ExprAn_MultiUser && emailMessage != null)  session.Refresh(emailMessage);
                 tx.Commit();
             }
             catch (Exception ex)
@@ -202,7 +202,7 @@ namespace ExprAn.domain
                 MessageBox.Show("Error: " + typeof(EmailMessage).ToString() + "\n" + ex.Message);
                 if (tx != null) tx.Rollback();
             }
-            return b;
+            return emailMessage;
         }
         public virtual Guid Save()
         {

@@ -659,12 +659,12 @@ namespace ExprAn.domain
 
                 // Both ids are resolved to entities first because the criteria compare the Inquiry
                 // and Supplier associations, not id columns.
-                Supplier myor = new Supplier().HoleData(SupplierId);
-                Inquiry myinq = new Inquiry().HoleData(InquiryId);
+                Supplier supplier = new Supplier().HoleData(SupplierId);
+                Inquiry inquiry = new Inquiry().HoleData(InquiryId);
 
                 ICriteria cr = mySession.CreateCriteria(typeof(Message))
-                    .Add(Restrictions.Eq("Inquiry", myinq))
-                    .Add(Restrictions.Eq("Supplier", myor))
+                    .Add(Restrictions.Eq("Inquiry", inquiry))
+                    .Add(Restrictions.Eq("Supplier", supplier))
                     .AddOrder(Order.Desc("MailDate"))
                     .Add(Restrictions.Lt("Status", 10));
                 if(RunExprAn.conf.Mandant > 0)
@@ -730,7 +730,7 @@ namespace ExprAn.domain
         /// </summary>
         public virtual Message HoleData(System.Guid Id, bool refresh)
         {
-            Message iAg = null;
+            Message message = null;
             try 	 
 	        {
                 session = RunExprAn.Instance.getSession();
@@ -743,14 +743,14 @@ namespace ExprAn.domain
                 if (RunExprAn.conf.Mandant > 0)
                     cr.Add(Restrictions.Eq("Mandant", RunExprAn.ExprAn_Mandant));
 
-                iAg = cr.UniqueResult<Message>();
+                message = cr.UniqueResult<Message>();
 
                 // Refresh reloads the row from the database so changes saved by other users
                 // replace the cached state. This happens only in multi-user mode.
-                if (refresh && RunExprAn.ExprAn_MultiUser && iAg != null)
+                if (refresh && RunExprAn.ExprAn_MultiUser && message != null)
                 {
                     // re-read user's data to get changes from other users
-                    session.Refresh(iAg);
+                    session.Refresh(message);
                 }
 
                 tx.Commit();
@@ -763,7 +763,7 @@ namespace ExprAn.domain
                     tx.Rollback();
             }
 
-            return iAg;
+            return message;
         }
 
         /// <summary>
