@@ -290,9 +290,9 @@ namespace ExprAn.Masken
                 }
             }
 
-            // 0 is DialogResult.None, for example when the window is closed from the title bar;
-            // callers then see Cancel.
-            if (DialogResult == 0)
+            // None, for example when the window is closed from the title bar; callers then see
+            // Cancel.
+            if (DialogResult == DialogResult.None)
                 DialogResult = DialogResult.Cancel;
         }
 

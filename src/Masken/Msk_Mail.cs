@@ -296,7 +296,7 @@ namespace ExprAn.Masken
                     DialogResult dlgr = MessageBox.Show("Die Anfrage wurde schon geschlossen für -" + message.Subject + "- \n\rSoll die Email dennoch eingelesen werden?", "", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question, MessageBoxDefaultButton.Button3);
                     if (dlgr == DialogResult.Yes)
                     {
-                        message.Status = 5;
+                        message.Status = (int)ExprAn.domain.Message.STATUS.TOPRINT;
                     }
                     if (dlgr == DialogResult.No)
                     {
@@ -312,7 +312,7 @@ namespace ExprAn.Masken
                     message.Save();
                     messageOK = false;
                 }
-                if (messageOK || message.Status == 5)
+                if (messageOK || message.Status == (int)ExprAn.domain.Message.STATUS.TOPRINT)
                 {
 
                 IList<ExprAn.domain.Message> Allemessages = ExprAn.domain.Message.GetGenericList();
@@ -323,7 +323,7 @@ namespace ExprAn.Masken
                         {
                             try
                             {
-                                if (m != message && m.Inquiry.Id == message.Inquiry.Id && m.Supplier.Id == message.Supplier.Id && m.Status == 5)
+                                if (m != message && m.Inquiry.Id == message.Inquiry.Id && m.Supplier.Id == message.Supplier.Id && m.Status == (int)ExprAn.domain.Message.STATUS.TOPRINT)
                                 {
                                     findKonflikt = true;
                                     DialogResult dlgr = MessageBox.Show("Eine Email für -" + message.Subject + "- wurde schon eingelesen\n\rSoll die alte Email überschrieben werden?", "", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question, MessageBoxDefaultButton.Button3);
@@ -332,7 +332,7 @@ namespace ExprAn.Masken
                                         MessageBox.Show("Nun ist die neue Email gültig", "");
                                         m.Status = 10;
                                         m.Save();
-                                        message.Status = 5;
+                                        message.Status = (int)ExprAn.domain.Message.STATUS.TOPRINT;
                                     }
                                     if (dlgr == DialogResult.No)
                                     {
@@ -363,7 +363,7 @@ namespace ExprAn.Masken
 
 
                 if (messageOK && !findKonflikt)
-                    message.Status = 5;
+                    message.Status = (int)ExprAn.domain.Message.STATUS.TOPRINT;
                 if (messageOK)
                 {
                     bool schonVorhanden = false;
