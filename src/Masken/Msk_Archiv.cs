@@ -1,5 +1,3 @@
-#region
-
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -7,8 +5,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using ExprAn.domain;
 using ExprAn.WorkingClass;
-
-#endregion
 
 namespace ExprAn.Masken
 {
