@@ -290,8 +290,7 @@ namespace ExprAn.Masken
                 }
             }
 
-            // None, for example when the window is closed from the title bar; callers then see
-            // Cancel.
+            // Closing from the title bar, for example, leaves no result; callers then see Cancel.
             if (DialogResult == DialogResult.None)
                 DialogResult = DialogResult.Cancel;
         }
